@@ -66,58 +66,58 @@ internal unsafe partial class Module1
     /// when no state bit is set, eof included.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool IosGood(std.ios_base* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int IosRdState(std.ios_base* p0);
 
     /// <summary>
     /// The one-argument form only reads the field width.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long IosWidth(std.ios_base* p0);
 
     /// <summary>
     /// The two-argument form sets the field width to p1.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long IosWidth(std.ios_base* p0, long p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void DestroyInputStream(std.dz* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void DestroyStreamBuffer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void DestroyIos(std.ed* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.dz* ConstructInputStream(std.dz* p0, std.ec* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetBasePointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void SetPutArea(std.ec* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetPutPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void SetGetArea(std.ec* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     /// <summary>
@@ -125,42 +125,42 @@ internal unsafe partial class Module1
     /// larger moves take several calls. A negative offset moves it back.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void BumpPutPointer(std.ec* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetGetPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetEndPutPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetBackPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetEndGetPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ed* ConstructIos(std.ed* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void SetPutArea(std.ec* p0, sbyte* p1, sbyte* p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ec* ConstructStreamBuffer(std.ec* p0);
 
     /// <summary>
     /// Returns the character written, or EOF when the buffer could not take it.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int PutChar(std.ec* p0, sbyte p1);
 
     /// <summary>
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
     /// state. ClearState with 0 is the way back to good.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void SetState(std.ed* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     /// <summary>
@@ -176,23 +176,23 @@ internal unsafe partial class Module1
     /// 4,294,967,295 fits here but cannot be passed on to fread or fwrite unchanged.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long GetChars(std.ec* p0, sbyte* p1, long p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte GetFill(std.ed* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ec* GetBuffer(std.ed* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* FlushStream(std.ea* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void DestroyOutputStream(std.ea* p0);
 
     /// <summary>
@@ -200,34 +200,34 @@ internal unsafe partial class Module1
     /// tied.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* GetTiedStream(std.ed* p0);
 
     /// <summary>
     /// Does not return; code after a call to it is unreachable.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void _invalid_parameter_noinfo_noreturn();
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int __CxxQueryExceptionSize();
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int __CxxDetectRethrow(void* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
     internal static extern void ConstructLogStreamLine(syncer.@internal.LogStreamLine* p0, syncer.@internal.LogStream* p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void __ExceptionPtrDestroy(void* p0);
 
@@ -254,18 +254,18 @@ internal unsafe partial class Module1
     /// __std_exception_destroy.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool IsUncaughtException();
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void __ExceptionPtrCopy(void* p0, void* p1);
 
@@ -277,7 +277,7 @@ internal unsafe partial class Module1
     internal static extern void* @new(uint p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
@@ -285,7 +285,7 @@ internal unsafe partial class Module1
     /// abort ends the process at once, with no exit routines and no stream flushing.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void abort();
 
@@ -294,7 +294,7 @@ internal unsafe partial class Module1
     internal static extern void DeleteArray(void* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void __std_exception_destroy(__std_exception_data* p0);
 
@@ -303,14 +303,14 @@ internal unsafe partial class Module1
     /// that owns a string or interface leaks that value.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("OLEAUT32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void VariantInit(tagVARIANT* p0);
 
     /// <summary>
     /// LocalFree returns null on success and gives the handle back on failure.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void* LocalFree(void* p0);
 
     /// <summary>
@@ -327,19 +327,19 @@ internal unsafe partial class Module1
     /// and must not hold garbage. The result is an HRESULT, 0 on success.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("OLEAUT32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
     /// <summary>
     /// Both throw a C++ exception and never return. p0 is a null-terminated message.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void ThrowOutOfRange(sbyte* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void ThrowLengthError(sbyte* p0);
 
@@ -370,7 +370,7 @@ internal unsafe partial class Module1
     /// Copies correctly when source and destination overlap. p2 is a byte count.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void* memmove(void* p0, void* p1, uint p2);
 
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
     internal static extern uint modp_b64_encode(sbyte* p0, sbyte* p1, uint p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern uint GetLocaleId(std.locale.id* p0);
 
     /// <summary>
@@ -392,24 +392,24 @@ internal unsafe partial class Module1
     /// without calling ConvertIn or ConvertOut.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool AlwaysNoConversion(std.codecvt_base* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* WriteToStream(std.ea* p0, sbyte* p1, long p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void FinishOutput(std.ea* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long ReadBuffer(std.ec* p0, sbyte* p1, long p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long WriteBuffer(std.ec* p0, sbyte* p1, long p2);
 
     /// <summary>
@@ -417,58 +417,58 @@ internal unsafe partial class Module1
     /// where reading and writing stopped, so a partial conversion can resume from them.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int ConvertIn(std.dm* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int ConvertOut(std.dm* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* ConstructOutputStream(std.ea* p0, std.ec* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long AvailableChars(std.ec* p0);
 
     /// <summary>
     /// The same int limit applies to the get pointer.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void BumpGetPointer(std.ec* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern long InputAvailable(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetReadPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetWritePointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int ConvertUnshift(std.dm* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void InitStreamBuffer(std.ec* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void InitStreamBuffer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.locale* GetLocale(std.ec* p0, std.locale* p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern uint GetFacet(std.locale.facet** p0, std.locale* p1);
 
@@ -477,11 +477,11 @@ internal unsafe partial class Module1
     /// through this uint overload and as -1 through the int one.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* WriteValue(std.ea* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int _get_stream_buffer_pointers(_iobuf* p0, sbyte*** p1, sbyte*** p2, int** p3);
 
@@ -490,7 +490,7 @@ internal unsafe partial class Module1
     /// current, 2 end.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int _fseeki64(_iobuf* p0, long p1, int p2);
 
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
     /// end of file after 9 bytes returns 2. feof and ferror tell end of file from an error.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
 
@@ -516,7 +516,7 @@ internal unsafe partial class Module1
     /// Only a position obtained from fgetpos on the same stream is valid here.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int fsetpos(_iobuf* p0, long* p1);
 
@@ -525,16 +525,16 @@ internal unsafe partial class Module1
     /// unchanged.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int ungetc(int p0, _iobuf* p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
     /// <summary>
@@ -542,12 +542,12 @@ internal unsafe partial class Module1
     /// must outlive the stream.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int setvbuf(_iobuf* p0, sbyte* p1, int p2, uint p3);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int fgetpos(_iobuf* p0, long* p1);
 
@@ -555,7 +555,7 @@ internal unsafe partial class Module1
     /// The rename fails when a file with the new name already exists. Returns 0 on success.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int _wrename(char* p0, char* p1);
 
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
     /// fwrite also counts elements; a result below p2 means a write error.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
@@ -589,12 +589,12 @@ internal unsafe partial class Module1
     /// FILE block until then.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void _lock_file(_iobuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void _unlock_file(_iobuf* p0);
 
@@ -603,7 +603,7 @@ internal unsafe partial class Module1
     /// output size of 0 returns the number of wide characters needed without writing anything.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
     /// <summary>
@@ -611,17 +611,17 @@ internal unsafe partial class Module1
     /// Narrowing to sbyte before testing for EOF would make the two look alike.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int fgetc(_iobuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern _iobuf* OpenFile(char* p0, int p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.locale._Locimp* InitLocale();
 
@@ -630,22 +630,22 @@ internal unsafe partial class Module1
     /// which of the library's locks is taken.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std._Lockit* ConstructLockit(std._Lockit* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void DestroyLockit(std._Lockit* p0);
 
     /// <summary>
     /// A condition variable needs no matching delete call.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void InitializeConditionVariable(_RTL_CONDITION_VARIABLE* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
     /// <summary>
@@ -653,14 +653,14 @@ internal unsafe partial class Module1
     /// only once no thread holds it or waits on it.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int InitializeCriticalSectionAndSpinCount(_RTL_CRITICAL_SECTION* p0, uint p1);
 
     /// <summary>
     /// After fclose the FILE pointer is invalid, even when the call reports failure.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int fclose(_iobuf* p0);
 
@@ -668,7 +668,7 @@ internal unsafe partial class Module1
     /// Returns 0 on success.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int _wremove(char* p0);
 
@@ -676,7 +676,7 @@ internal unsafe partial class Module1
     /// Returns 0 on success and EOF on a write error.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int fflush(_iobuf* p0);
 
@@ -693,11 +693,11 @@ internal unsafe partial class Module1
     /// twice before another thread can enter.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int fputc(int p0, _iobuf* p1);
 
@@ -705,39 +705,39 @@ internal unsafe partial class Module1
     /// True when failbit or badbit is set, so a hard stream error also reports as a failure.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool IosFail(std.ios_base* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* WriteValue(std.ea* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte* GetLimitPointer(std.ec* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void ClearState(std.ed* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern sbyte WidenChar(std.ed* p0, sbyte p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* WriteChar(std.ea* p0, sbyte p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern std.ea* WriteValue(std.ea* p0, double p1);
 
     /// <summary>
     /// FILETIME counts 100-nanosecond intervals in UTC, so one second is 10,000,000 units.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void GetSystemTimeAsFileTime(_FILETIME* p0);
 
     /// <summary>
@@ -745,7 +745,7 @@ internal unsafe partial class Module1
     /// output size behave as for MultiByteToWideChar.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
     [SuppressUnmanagedCodeSecurity]
@@ -756,7 +756,7 @@ internal unsafe partial class Module1
     /// Returns null when the file cannot be opened. The mode is a wide string.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern _iobuf* _wfopen(char* p0, char* p1);
 
@@ -968,7 +968,7 @@ internal unsafe partial class Module1
     /// match over that range.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int strncmp(sbyte* p0, sbyte* p1, uint p2);
 
@@ -977,7 +977,7 @@ internal unsafe partial class Module1
     internal static extern sbyte* CopyString(sbyte* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern _iobuf* OpenFile(sbyte* p0, int p1, int p2);
 
@@ -1254,7 +1254,7 @@ internal unsafe partial class Module1
     internal static extern proto.bridge.ToJs_UpdateFromHandler* ConstructUpdateFromHandler(proto.bridge.ToJs_UpdateFromHandler* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
@@ -1262,7 +1262,7 @@ internal unsafe partial class Module1
     /// terminate does not return.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void terminate();
 
@@ -1274,7 +1274,7 @@ internal unsafe partial class Module1
     /// Runs the registered exit routines and flushes streams, but does not end the process.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void _cexit();
 
@@ -1283,7 +1283,7 @@ internal unsafe partial class Module1
     /// equal priority, and returns at once if there are none.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall), MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void Sleep(uint p0);
 
     /// <summary>
