@@ -6,7 +6,7 @@ public unsafe struct AllocatorTag {
 }
 public unsafe struct CLRLogChannel {
 }
-public unsafe struct Device_Type {
+public enum Device_Type {
 }
 public unsafe struct FileLogChannel {
 }
@@ -19,8 +19,6 @@ public unsafe struct LogStream {
 public unsafe struct Message {
 }
 public unsafe struct Mutex {
-}
-public unsafe struct NativeBufferBase {
 }
 public unsafe struct NativeHandle {
 }
@@ -83,6 +81,7 @@ public unsafe struct adv {
 public unsafe struct adx {
 }
 public unsafe struct aea {
+  public enum _Initfl { _Openfl }
 }
 public unsafe struct aeb {
 }
@@ -92,11 +91,12 @@ public unsafe struct aed {
 }
 public unsafe struct aee {
 }
+public unsafe struct aen {
+}
 namespace b {
   public unsafe struct LanguageSupport {
   }
-  public unsafe struct Progress {
-  }
+  public enum Progress { NotStarted }
 }
 public unsafe struct ba {
 }
@@ -111,12 +111,6 @@ public unsafe struct dh {
 public unsafe struct dx {
 }
 public unsafe struct dy {
-}
-public unsafe struct ea {
-  public unsafe struct sentry {
-  }
-}
-public unsafe struct ec {
 }
 public unsafe struct eg {
 }
@@ -190,7 +184,7 @@ namespace proto {
     }
   }
   namespace bridge {
-    public unsafe struct ExportFileType {
+    public enum ExportFileType {
     }
     public unsafe struct FromJs {
     }
@@ -210,7 +204,7 @@ namespace proto {
     }
     public unsafe struct FromJs_LocalHistoryStateChange {
     }
-    public unsafe struct FromJs_Op {
+    public enum FromJs_Op {
     }
     public unsafe struct FromJs_OpenLink {
     }
@@ -252,7 +246,7 @@ namespace proto {
     }
     public unsafe struct GetElementFrame_Response {
     }
-    public unsafe struct Handler {
+    public enum Handler {
     }
     public unsafe struct LoadData_Request {
     }
@@ -260,7 +254,7 @@ namespace proto {
     }
   }
   namespace http {
-    public unsafe struct Device_Type {
+    public enum Device_Type {
     }
   }
   namespace rollouts {
@@ -406,6 +400,8 @@ namespace std {
   public unsafe struct dz {
   }
   public unsafe struct ea {
+    public unsafe struct sentry {
+    }
   }
   public unsafe struct ec {
   }
@@ -442,7 +438,7 @@ namespace syncer {
   public unsafe struct CallHandler_Response {
   }
   public unsafe struct Changes {
-    public unsafe struct CachePolicy {
+    public enum CachePolicy {
     }
     public unsafe struct Source {
     }
@@ -463,7 +459,7 @@ namespace syncer {
   }
   public unsafe struct InitOptions_Environment {
   }
-  public unsafe struct InitOptions_Environment_Type {
+  public enum InitOptions_Environment_Type {
   }
   public unsafe struct LinkedAccountData {
   }
@@ -471,7 +467,7 @@ namespace syncer {
   }
   public unsafe struct LoadData_Request_BulkLoad {
   }
-  public unsafe struct LoadData_Request_BulkLoad_Type {
+  public enum LoadData_Request_BulkLoad_Type {
   }
   public unsafe struct LoadData_Request_CellSectionLoad {
   }
@@ -522,7 +518,7 @@ public unsafe struct tagVARIANT {
 }
 public unsafe struct type_info {
 }
-public unsafe struct LogLevel {
+public enum LogLevel {
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 16)]
 public unsafe struct _GUID {
@@ -531,4 +527,7 @@ public unsafe struct _GUID {
 public unsafe struct _FILETIME {
 }
 public unsafe struct _EXCEPTION_POINTERS {
+}
+public enum __scrt_native_startup_state {
+  uninitialized
 }

@@ -1,0 +1,227 @@
+// Stand-in for the native half of the bridge module: the sync engine's and the C++ runtime's
+// functions and data that Module1 binds to inside its own module. The engine cannot be had, so
+// these are declarations only, like the "binds to native code in this module" externs in Module1.
+// Compiled into 002_msclr (Module1 is partial).
+using System;
+using System.Runtime.CompilerServices;
+using System.Security;
+
+internal unsafe partial class Module1
+{
+    internal static bool bdk;
+    internal static bool bdm;
+    internal static bool bdq;
+    internal static bool bdt;
+    internal static int bdn;
+    internal static unsafe std._Fac_node* bef;
+    internal static unsafe delegate*<void>* beg;
+    internal static unsafe delegate*<void>* bek;
+    internal static uint beh;
+    internal static uint __scrt_native_dllmain_reason;
+    internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+    internal static unsafe proto.bridge.FromJs* DefaultFromJs;
+    internal static unsafe proto.bridge.FromJs_SendPresence* DefaultSendPresence;
+    internal static unsafe proto.bridge.FromJs_DownloadFile* DefaultDownloadFile;
+    internal static unsafe proto.api.ImportFileResponse* DefaultImportFileResponse;
+    internal static unsafe proto.handlers.LoadData_Response* DefaultLoadDataResponse;
+
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bio(std.ea* p0, sbyte* p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dmi(void* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe sbyte* dlu(std.ec* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe sbyte* dlv(std.ec* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dlr(std.ec* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dnc(std.ec* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dne(std.ec* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dll(std.ed* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void blg(uint p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void bkm();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bgq(global::dd* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bgr(global::dd* p0, int p1, int p2);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.NativeBufferBase* bkc(std.NativeBufferBase* p0, sbyte* p1, uint p2);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.NativeBufferBase* bnv(std.NativeBufferBase* p0, sbyte* p1, uint p2);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe uint bto(sbyte* p0, uint p1, uint p2, sbyte* p3, uint p4);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.dm* btr(std.locale* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void btu(aen* p0, aec* p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe bool dmq(std.codecvt_base* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe proto.api.DeviceVersion* dmm(proto.api.DeviceVersion* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe global::WindowsAPI* bmg(global::WindowsAPI* p0, int p1, std.NativeBufferBase* p2, std.NativeBufferBase* p3, std.NativeBufferBase* p4, std.NativeBufferBase* p5);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe bool bsv(global::WindowsAPI* p0, std.NativeBufferBase* p1, std.NativeBufferBase* p2, global::Message* p3, bool p4, int* p5);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe int bsj(aee* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bqn(aea* p0, global::_iobuf* p1, aea._Initfl p2);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bqj(aea* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bpm(adx* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void bny(adt* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dnh(std.ea* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dpp(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dpe(syncer.UserPresence* p0, syncer.UserPresence* p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void doz(syncer.Session* p0, syncer.Session* p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void cuf(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void cuj(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.Session* cue(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.Session* cud(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.UserPresence* cui(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.UserPresence* cuh(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.NativeBufferBase* cuc(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe proto.users.Email* dhe(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LinkedAccountData* dhf(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Request_BulkLoad* dhg(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Request_CellSectionLoad* dhh(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe proto.users.Email* GetEmailElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LinkedAccountData* GetLinkedAccountDataElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Request_BulkLoad* GetBulkLoadElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void cru(std.NodeBase* p0, std.ListNode* p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void cxd(std.NodeHandleBase* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.ListNode* cwq(std.TreeBase* p0, proto.section.Section_Type* p1);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void cwr(std.ListContainer* p0, std.NodeHandle* p1, std.NodeHandle p2, proto.section.Section_Type* p3, std.ListNode* p4);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.NativeBufferBase* ctw(std.NativeBufferBase* p0, uint p1, sbyte* p2, uint p3);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe std.NativeBufferBase* AssignChars(std.NativeBufferBase* p0, sbyte* p1, uint p2);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe uint FindInBuffer(sbyte* p0, uint p1, uint p2, sbyte* p3, uint p4);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe proto.bridge.FromJsResponse_ImportFile* ConstructImportFileResponse(proto.bridge.FromJsResponse_ImportFile* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.UserPresence* dpd(syncer.UserPresence* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.Session* doy(syncer.Session* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.ChangesData* dov(syncer.ChangesData* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.Host* doo(syncer.Host* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Response* drc(syncer.LoadData_Response* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.InitOptions_Environment* dre(syncer.InitOptions_Environment* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe proto.rollouts.RolloutState* drk(proto.rollouts.RolloutState* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.UrlPrefixes* dqv(syncer.UrlPrefixes* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Request_BulkLoad* dqt(syncer.LoadData_Request_BulkLoad* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LinkedAccountData* dqq(syncer.LinkedAccountData* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Request* dqe(syncer.LoadData_Request* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe syncer.LoadData_Request_CellSectionLoad* dqd(syncer.LoadData_Request_CellSectionLoad* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void dkk(std._Fac_node* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dko();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe int _atexit_m(delegate*<void> p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _exit_callback();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _app_exit_callback();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void __ehvec_dtor(void* p0, uint p1, uint p2, delegate*<void*, void> p3);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool dje();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool djf();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dji();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void djw(b.LanguageSupport* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void djz();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dks(object p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern object dkt();
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dku();
+}
+
+// The C++/CLI runtime's module classes that Module1.5 names.
+namespace b
+{
+    internal class ThisModule
+    {
+    }
+
+    internal class ModuleLoadException : Exception
+    {
+        internal ModuleLoadException(string message) : base(message)
+        {
+        }
+
+        internal ModuleLoadException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+
+    internal class ModuleLoadExceptionHandlerException : ModuleLoadException
+    {
+        internal ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
+        {
+            NestedException = nestedException;
+        }
+
+        internal Exception NestedException { get; }
+    }
+
+    /// <summary>
+    /// Runs the registered handlers when the app domain unloads or the process exits.
+    /// </summary>
+    internal sealed class ModuleUninitializer
+    {
+        internal static readonly ModuleUninitializer _ModuleUninitializer = new ModuleUninitializer();
+
+        internal void AddHandler(EventHandler handler)
+        {
+            AppDomain.CurrentDomain.DomainUnload += handler;
+            AppDomain.CurrentDomain.ProcessExit += handler;
+        }
+    }
+}
