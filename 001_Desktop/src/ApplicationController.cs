@@ -33,7 +33,7 @@ using System.Windows.Threading;
 using CefSharp;
 using Desktop.Properties;
 using static Desktop.Win32;
-using Hardcodet.Wpf.TaskbarNotification;
+using H.NotifyIcon;
 using Microsoft.HockeyApp;
 using Squirrel;
 using Application = System.Windows.Forms.Application;

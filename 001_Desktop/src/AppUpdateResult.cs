@@ -1,0 +1,9 @@
+namespace Desktop {
+  internal enum AppUpdateResult {
+    Debug,
+    Success,
+    Running,
+    UpToDate,
+    Error
+  }
+}
