@@ -58,6 +58,9 @@ namespace Tests.Desktop {
         Assert.True(Accounts.HasEmployeeAccount());
         Assert.True(Accounts.HasTesterAccount());
 
+        Accounts.AddAccount(new User { UserId = "u2", AuthToken = "t3" }, null);
+        Assert.Equal("t3", Accounts.Instance.Users.Single(u => u.UserId == "u2").AuthToken);
+
         Accounts.RemoveAccount("u1");
         Accounts.Instance.Load();
         Assert.Equal("u2", Accounts.ArbitraryUser.UserId);
@@ -153,9 +156,15 @@ namespace Tests.Desktop {
     }
 
     [Fact]
-    public void AServerErrorComesBackAsTheErrorText() {
+    public void ErrorsComeBackAsText() {
       string received;
       Assert.Equal("token expired", Upload(HttpStatusCode.Forbidden, "token expired", out received));
+
+      string error = null;
+      var done = new ManualResetEventSlim();
+      Api.UploadDiagnostic("token1", "report", e => { error = e; done.Set(); });
+      Assert.True(done.Wait(10000));
+      Assert.False(string.IsNullOrEmpty(error));
     }
   }
 }
