@@ -23,11 +23,15 @@ namespace Desktop {
     /// The per-user data folder, created on first use.
     /// </summary>
     public static string GetBaseDataPath() {
+      return BaseDataPath.Value;
+    }
+
+    private static readonly Lazy<string> BaseDataPath = new Lazy<string>(() => {
       string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
           IsDevBuild() ? "JaltetraDev" : "Jaltetra");
       Directory.CreateDirectory(path);
       return path;
-    }
+    });
 
     private static Version AssemblyVersion {
       get { return typeof(Build).Assembly.GetName().Version; }
