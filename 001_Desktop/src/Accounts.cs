@@ -24,8 +24,7 @@ namespace Desktop {
     /// </summary>
     public void Load() {
       lock (_lock) {
-        Users = new List<User>();
-        MultiAccountId = null;
+        Clear();
         if (!File.Exists(LoginFilePath)) return;
         using (var stream = File.OpenRead(LoginFilePath)) {
           var saved = (Accounts)_serializer.Deserialize(stream);
