@@ -5,7 +5,7 @@ using System.Windows.Interop;
 namespace Desktop {
   /// <summary>
   /// The update dialog. It shows a check in progress until Result is set; Success offers the
-  /// restart. Instance is this dialog while it is open.
+  /// restart. Instance is this dialog from when it is made until it closes.
   /// </summary>
   internal class AppUpdate : Window {
     public static AppUpdate Instance { get; private set; }
@@ -24,7 +24,7 @@ namespace Desktop {
       };
       var close = new Button { Content = Localization._("Close"), IsCancel = true };
       _message = DialogLayout.Apply(this, Localization._("Update"), Text(_result), _restart, close);
-      Loaded += (sender, e) => Instance = this;
+      Instance = this;
       Closed += (sender, e) => Instance = null;
     }
 

@@ -105,7 +105,7 @@ namespace Desktop {
     /// </summary>
     private bool _autoUpdateRunning;
     /// <summary>
-    /// Tray icon, created the first time InitializeSyncers finds accounts. ShutDownSyncers only
+    /// Tray icon, created the first time a syncer is initialized. ShutDownSyncers only
     /// collapses it, so later sign-ins make the same instance visible again. OnApplicationExit
     /// disposes it.
     /// </summary>
@@ -393,9 +393,13 @@ namespace Desktop {
           // A desktop file link while logged in.
           var dstWindow = NewWindowForSyncer(_syncers[NewWindowUser()]);
           dstWindow.ImportFile(file);
-        } else if (window != null && canUpdateWindow) {
+        } else if (canUpdateWindow) {
           // A desktop file link while not logged in.
-          window.updateObjectIdAndSecretPath(null, null);
+          if (window == null) {
+            InitialWindow();
+          } else {
+            window.updateObjectIdAndSecretPath(null, null);
+          }
           canUpdateWindow = false;
         }
       }
@@ -604,15 +608,19 @@ namespace Desktop {
         }
       }
       _lastWindowUserId = null;
-      Accounts.Instance.Clear();
-      Accounts.DeleteLoginFile();
 
-      // User ids and resource directories are captured first because ShutDownSyncers empties
-      // _syncers, and WipeDatabase needs both afterwards.
+      // User ids and resource directories are captured first because Clear empties the accounts
+      // and ShutDownSyncers empties _syncers, and WipeDatabase needs both afterwards. Accounts
+      // without a syncer, as at start or after a failed initialization, are wiped as well.
       List<Tuple<string, string>> wipeList = new List<Tuple<string, string>>();
       foreach (var entry in _syncers) {
         wipeList.Add(Tuple.Create(entry.Key, entry.Value.GetElementResourcesDirectory()));
       }
+      foreach (var user in Accounts.Instance.Users.Where(u => !_syncers.ContainsKey(u.UserId))) {
+        wipeList.Add(Tuple.Create(user.UserId, new Syncer(user).GetElementResourcesDirectory()));
+      }
+      Accounts.Instance.Clear();
+      Accounts.DeleteLoginFile();
 
       ShutDownSyncers();
       Host.Instance.ClearProto();
@@ -857,7 +865,7 @@ namespace Desktop {
     /// Initializing the same user twice is a no-op that reports success. On failure, a diagnostic
     /// report upload starts with a callback that ignores the result, and the syncer is neither
     /// stored nor subscribed. On success, callbacks are attached before the syncer is stored, so
-    /// ShutDownSyncer can detach them all later.
+    /// ShutDownSyncer can detach them all later, and the tray icon is shown.
     /// </summary>
     public ApplicationBridge.InitStatus InitializeSyncer(User user) {
       if (_syncers.ContainsKey(user.UserId)) {
@@ -879,6 +887,7 @@ namespace Desktop {
       syncer.WarnDatabaseWriteErrorDelegate += SyncerHandleDatabaseWriteError;
 
       _syncers[user.UserId] = syncer;
+      ShowTaskbarIcon();
       return ApplicationBridge.InitStatus.InitSuccess;
     }
 
@@ -897,19 +906,25 @@ namespace Desktop {
           return false;
         }
       }
-      if (Accounts.Instance.Users.Any()) {
-        if (_taskbarIcon == null) {
-          var menu = new System.Windows.Controls.ContextMenu();
-          menu.Items.Add(new System.Windows.Controls.MenuItem { Header = Localization._("Exit Jaltetra"), Command = new ExitCommand() });
-          _taskbarIcon = new TaskbarIcon(){
-            Icon = Build.IsDevBuild() ? Resources.DevIcon : Resources.Icon, ToolTipText = "Jaltetra",
-            ContextMenu = menu, LeftClickCommand = new ActivateCommand()
-          };
-        } else {
-          _taskbarIcon.Visibility = Visibility.Visible;
-        }
-      }
       return true;
+    }
+
+    /// <summary>
+    /// Creates the tray icon once, or makes it visible again. The icon is built in code and never
+    /// placed in a visual tree, so it is created explicitly.
+    /// </summary>
+    private void ShowTaskbarIcon() {
+      if (_taskbarIcon == null) {
+        var menu = new System.Windows.Controls.ContextMenu();
+        menu.Items.Add(new System.Windows.Controls.MenuItem { Header = Localization._("Exit Jaltetra"), Command = new ExitCommand() });
+        _taskbarIcon = new TaskbarIcon(){
+          Icon = Build.IsDevBuild() ? Resources.DevIcon : Resources.Icon, ToolTipText = "Jaltetra",
+          ContextMenu = menu, LeftClickCommand = new ActivateCommand()
+        };
+        _taskbarIcon.ForceCreate(false);
+      } else {
+        _taskbarIcon.Visibility = Visibility.Visible;
+      }
     }
 
     /// <summary>

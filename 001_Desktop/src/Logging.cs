@@ -3,7 +3,8 @@ using System.IO;
 
 namespace Desktop {
   /// <summary>
-  /// Writes timestamped lines to Jaltetra.log in the data folder and to the console.
+  /// Writes timestamped lines to Jaltetra.log in the data folder and to the console, once Main has
+  /// turned logging on through ApplicationBridge.InitializeLogging.
   /// </summary>
   internal static class Logging {
     /// <summary>
@@ -18,6 +19,7 @@ namespace Desktop {
     public static string LogPath { get { return Path.Combine(Build.GetBaseDataPath(), "Jaltetra.log"); } }
 
     private static void Write(string level, string message) {
+      if (!ApplicationBridge.LoggingEnabled) return;
       string line = $"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff} {level} {message}";
       lock (_lock) {
         Console.WriteLine(line);

@@ -69,18 +69,24 @@ namespace Desktop {
       }
     }
 
-    private void RunScript(string function, params string[] arguments) {
+    private static string Script(string function, params string[] arguments) {
       var quoted = Array.ConvertAll(arguments, a => HttpUtility.JavaScriptStringEncode(a, true));
-      _browser.ExecuteScriptAsync("desktopApp." + function + "(" + string.Join(",", quoted) + ");");
+      return "desktopApp." + function + "(" + string.Join(",", quoted) + ");";
+    }
+
+    private void RunScript(string function, params string[] arguments) {
+      _browser.ExecuteScriptAsync(Script(function, arguments));
     }
 
     /// <summary>
-    /// The page's object is the last part of its path.
+    /// The page's object is the last part of its path; where the path is this window's secret
+    /// path, it is the window's object id.
     /// </summary>
     private void OnTitleChanged(string title) {
       Text = title;
       string path = new Uri(_browser.Address).AbsolutePath.Trim('/');
       ForegroundObjectId = path.Length > 0 && !path.StartsWith("-") ? path.Substring(path.LastIndexOf('/') + 1) : null;
+      if (_objectId != null && _secretPath != null && path == _secretPath.Trim('/')) ForegroundObjectId = _objectId;
       ApplicationController.Instance.SetForegroundObject(ForegroundObjectId, title);
     }
 
@@ -94,8 +100,11 @@ namespace Desktop {
       _browser.Load(url);
     }
 
+    /// <summary>
+    /// The window may be new: the script waits until its page has loaded.
+    /// </summary>
     public void ImportFile(string path) {
-      RunScript("importFile", path);
+      _browser.ExecuteScriptAsyncWhenPageLoaded(Script("importFile", path));
     }
 
     public void SetLoginParams(string email, string companyId) {

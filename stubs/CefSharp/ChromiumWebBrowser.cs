@@ -1,15 +1,14 @@
 // Stand-in for CefSharp's Windows Forms browser control (see Cef.cs). A real Control that keeps the
 // address it is asked to load, the objects registered for the page's scripts and, as no page runs
-// here, the scripts it is given, in order. The load, title and focused-node events are raised where
-// the page would report them.
+// here, the scripts it is given, in order, whether run at once or when the page has loaded. No page
+// loads, so the load and title events are never raised; the focused-node event is raised where the
+// page would report it.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace CefSharp.WinForms {
   public class FrameLoadEndEventArgs : EventArgs {
-    public FrameLoadEndEventArgs(string url) { Url = url; }
-    public string Url { get; }
   }
 
   public class TitleChangedEventArgs : EventArgs {
@@ -45,22 +44,12 @@ namespace CefSharp.WinForms {
       Address = url;
     }
 
-    /// <summary>
-    /// Where the page reports that it has loaded.
-    /// </summary>
-    public void FinishLoad() {
-      FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(Address));
-    }
-
     public void ExecuteScriptAsync(string script) {
       lock (_scripts) _scripts.Add(script);
     }
 
-    /// <summary>
-    /// Where the page reports its title.
-    /// </summary>
-    public void SetTitle(string title) {
-      TitleChanged?.Invoke(this, new TitleChangedEventArgs(title));
+    public void ExecuteScriptAsyncWhenPageLoaded(string script) {
+      lock (_scripts) _scripts.Add(script);
     }
 
     /// <summary>

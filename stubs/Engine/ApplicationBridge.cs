@@ -7,7 +7,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Threading;
 using Desktop;
 
 public static class ApplicationBridge {
@@ -21,7 +20,6 @@ public static class ApplicationBridge {
   }
 
   internal static bool LoggingEnabled { get; private set; }
-  internal static int MainThreadId { get; private set; }
 
   internal static string DatabasePath(string userId, string basePath) {
     return Path.Combine(basePath, userId + ".db");
@@ -67,7 +65,9 @@ public static class ApplicationBridge {
     LoggingEnabled = true;
   }
 
+  /// <summary>
+  /// The engine's calls are not checked against the main thread here.
+  /// </summary>
   public static void SetMainThread() {
-    MainThreadId = Thread.CurrentThread.ManagedThreadId;
   }
 }

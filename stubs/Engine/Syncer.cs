@@ -18,8 +18,6 @@ public class Syncer {
   internal static IEnumerable<Syncer> Initialized { get { lock (_initialized) return _initialized.ToArray(); } }
 
   public User User { get; }
-  public bool Foreground { get; private set; }
-  public bool Active { get; private set; }
 
   public event Action<string, string> ToJsMessageDelegate;
   public event Action<bool> SignOutDelegate;
@@ -58,13 +56,11 @@ public class Syncer {
       Logging.Error("Could not open database " + path + ": " + e.Message);
       return ApplicationBridge.InitStatus.InitFailedError;
     }
-    Active = true;
     lock (_initialized) _initialized.Add(this);
     return ApplicationBridge.InitStatus.InitSuccess;
   }
 
   public void ShutDown() {
-    Active = false;
     lock (_initialized) _initialized.Remove(this);
   }
 
@@ -73,15 +69,12 @@ public class Syncer {
   }
 
   public void BecomeInactive() {
-    Active = false;
   }
 
   public void EnterForeground(bool updateInbox) {
-    Foreground = true;
   }
 
   public void EnterBackground() {
-    Foreground = false;
   }
 
   /// <summary>

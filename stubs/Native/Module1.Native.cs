@@ -205,10 +205,7 @@ namespace b
     {
         internal ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
         {
-            NestedException = nestedException;
         }
-
-        internal Exception NestedException { get; }
     }
 
     /// <summary>

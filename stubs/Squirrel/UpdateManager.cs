@@ -28,7 +28,6 @@ namespace Squirrel {
   public class ReleaseEntry {
     public string SHA1 { get; private set; }
     public string Filename { get; private set; }
-    public long Filesize { get; private set; }
     public Version Version { get; private set; }
     public bool IsDelta { get; private set; }
 
@@ -40,7 +39,7 @@ namespace Squirrel {
       if (!delta && !name.EndsWith("-full")) throw new FormatException("Invalid release file name: " + parts[1]);
       name = name.Substring(0, name.LastIndexOf('-'));
       return new ReleaseEntry {
-        SHA1 = parts[0], Filename = parts[1], Filesize = long.Parse(parts[2]), IsDelta = delta,
+        SHA1 = parts[0], Filename = parts[1], IsDelta = delta,
         Version = new Version(name.Substring(name.LastIndexOf('-') + 1))
       };
     }
@@ -122,17 +121,13 @@ namespace Squirrel {
     }
 
     /// <summary>
-    /// Starts the program again with the arguments it was started with.
+    /// Starts the program again, with no arguments.
     /// </summary>
     public static void RestartApp() {
-      string[] args = Environment.GetCommandLineArgs();
       string host = Process.GetCurrentProcess().MainModule.FileName;
       string exe = ExecutablePath;
-      var arguments = args.Skip(1).Select(a => "\"" + a + "\"");
-      if (!string.Equals(Path.GetFullPath(host), Path.GetFullPath(exe), StringComparison.OrdinalIgnoreCase)) {
-        arguments = new[] {"\"" + exe + "\""}.Concat(arguments);
-      }
-      Process.Start(host, string.Join(" ", arguments));
+      bool hosted = !string.Equals(Path.GetFullPath(host), Path.GetFullPath(exe), StringComparison.OrdinalIgnoreCase);
+      Process.Start(host, hosted ? "\"" + exe + "\"" : "");
     }
   }
 

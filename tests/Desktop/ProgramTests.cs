@@ -91,11 +91,32 @@ namespace Tests.Desktop {
     }
 
     private static string LogAfter(Action action) {
+      ApplicationBridge.InitializeLogging();
       long start = File.Exists(Logging.LogPath) ? new FileInfo(Logging.LogPath).Length : 0;
       action();
       using (var stream = File.OpenRead(Logging.LogPath)) {
         stream.Seek(start, SeekOrigin.Begin);
         return new StreamReader(stream).ReadToEnd();
+      }
+    }
+
+    private static void LogBeforeAndAfterTurningLoggingOn() {
+      Logging.Info("before " + AppDomain.CurrentDomain.FriendlyName);
+      ApplicationBridge.InitializeLogging();
+      Logging.Info("after " + AppDomain.CurrentDomain.FriendlyName);
+    }
+
+    [Fact]
+    public void NothingIsLoggedUntilLoggingIsTurnedOn() {
+      // A domain of its own starts with logging off, whatever the other tests turned on.
+      string name = "logging-" + Guid.NewGuid();
+      var domain = AppDomain.CreateDomain(name, null, AppDomain.CurrentDomain.SetupInformation);
+      try {
+        string log = LogAfter(() => domain.DoCallBack(LogBeforeAndAfterTurningLoggingOn));
+        Assert.DoesNotContain("before " + name, log);
+        Assert.Contains("after " + name, log);
+      } finally {
+        AppDomain.Unload(domain);
       }
     }
 

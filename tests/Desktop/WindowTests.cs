@@ -34,11 +34,13 @@ namespace Tests.Desktop {
         window.UpdateFromHandler("handler.update(1);");
         window.OpenChatMole("AbCdEfGhIjKl", "m1");
         window.FocusMessage("m2");
+        window.ImportFile(@"C:\Users\a\Plans.docx");
         Assert.Equal(new[] {
           "desktopApp.toJsMessage(\"AAEC\\\"x\");",
           "handler.update(1);",
           "desktopApp.openChatMole(\"AbCdEfGhIjKl\",\"m1\");",
-          "desktopApp.focusMessage(\"m2\");"
+          "desktopApp.focusMessage(\"m2\");",
+          "desktopApp.importFile(\"C:\\\\Users\\\\a\\\\Plans.docx\");"
         }, window.Browser.ExecutedScripts);
         Assert.Contains("AbCdEfGhIjKl", window.OpenMoleObjectIds);
       }
