@@ -318,8 +318,8 @@ namespace Desktop {
 
     /// <summary>
     /// Returns the redirect_uri of a login deep link only when it points back to Host.WebBaseUrl on
-    /// the path /-/login/google. It returns null if the link or the redirect is not a valid
-    /// absolute URI or points anywhere else.
+    /// the path /-/login/google. It returns null if the link or the redirect is missing, is not a
+    /// valid absolute URI or points anywhere else.
     /// </summary>
     private static string ExtractJaltetraLoginUrl(string file) {
       if (!file.StartsWith("jaltetra-login:")) {
@@ -333,6 +333,9 @@ namespace Desktop {
       }
       NameValueCollection queryParameters = HttpUtility.ParseQueryString(uri.Query);
       string redirectUriString = queryParameters.Get("redirect_uri");
+      if (redirectUriString == null) {
+        return null;
+      }
       Uri redirectUri;
       try {
         redirectUri = new Uri(redirectUriString);
@@ -689,8 +692,9 @@ namespace Desktop {
       }
 
       // Sends the sign-out form of the linked-account data to the remaining windows of other
-      // accounts.
-      SyncerUpdateLinkedAccount(initializationData, userId);
+      // accounts. SyncerUpdateLinkedAccount is a syncer callback, so it is called off the main
+      // thread.
+      Task.Run(() => SyncerUpdateLinkedAccount(initializationData, userId));
     }
 
     // Removes the database file for a user from disk.

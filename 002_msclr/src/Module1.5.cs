@@ -973,7 +973,7 @@ internal partial class Module1
                             // If the larger request fails, a smaller reallocation is tried. If
                             // that also fails, the outer catch leaves the stored pointers
                             // unchanged and -1 is returned.
-                            IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4u + 8u)));
+                            IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4u + 16u)));
                             end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
                             begin = (delegate*<void>*)grown.ToPointer();
                             *__pexit_list_size = *__pexit_list_size + 4u;

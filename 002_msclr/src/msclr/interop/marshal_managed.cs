@@ -19,7 +19,8 @@ namespace msclr.interop
         }
 
         /// <summary>
-        /// Both the disposing and finalizing paths pass _ptr to dmi.
+        /// Both the disposing and finalizing paths pass _ptr to dmi. _ptr is then cleared, so a
+        /// second Dispose frees nothing.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -32,6 +33,7 @@ namespace msclr.interop
             {
                 FreePointerOnFinalize();
             }
+            _ptr = null;
         }
         
         public void Dispose()
