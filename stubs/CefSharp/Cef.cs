@@ -1,5 +1,5 @@
 // Stand-in for CefSharp (the Chromium browser for .NET), which is not served here. Written from its
-// callers in 001_Desktop: settings, the global cookie manager kept in memory, and a Windows Forms
+// callers in Desktop: settings, the global cookie manager kept in memory, and a Windows Forms
 // browser control that keeps its address and the scripts it is given. Nothing is rendered.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the native sync engine's application-wide calls (C++, not had). Compiled into
-// 001_Desktop from here, as it takes the program's own types. It keeps one database file per
+// Desktop from here, as it takes the program's own types. It keeps one database file per
 // account under the data folder and reports what it knows; it does not sync.
 extern alias native;
 

@@ -1,4 +1,4 @@
-// Stand-in for the native sync engine's per-account syncer (C++, not had). Compiled into 001_Desktop
+// Stand-in for the native sync engine's per-account syncer (C++, not had). Compiled into Desktop
 // from here, as it takes the program's own User. It opens the account's database file and element
 // resources folder under the data folder; it does not sync, so its events are never raised.
 using System;

@@ -1,4 +1,4 @@
-// Stand-ins for the native sync engine's types that the bridge (002_msclr) names: the engine
+// Stand-ins for the native sync engine's types that the bridge (msclr) names: the engine
 // cannot be had, so each is an opaque unsafe struct; sizes only where the bridge's offsets or allocations need them.
 public unsafe struct API {
 }

@@ -1,7 +1,7 @@
 // Stand-in for the native half of the bridge module: the sync engine's and the C++ runtime's
 // functions and data that Module1 binds to inside its own module. The engine cannot be had, so
 // these are declarations only, like the "binds to native code in this module" externs in Module1.
-// Compiled into 002_msclr (Module1 is partial).
+// Compiled into msclr (Module1 is partial).
 using System;
 using System.Runtime.CompilerServices;
 using System.Security;

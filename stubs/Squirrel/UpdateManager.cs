@@ -1,5 +1,5 @@
 // Stand-in for Squirrel (the installer and updater for Windows programs), which is not served here.
-// Written from the calls in 001_Desktop: the update check reads the RELEASES list at the update URL
+// Written from the calls in Desktop: the update check reads the RELEASES list at the update URL
 // and downloads a newer full release into the root folder's packages; shortcuts are plain
 // .url files; the install, update and uninstall hooks follow the --squirrel-* arguments.
 using System;
