@@ -12,19 +12,19 @@ internal unsafe partial class Module1
     /// could move the storage while native code still points at the old address.
     /// </summary>
     [FixedAddressValueType]
-    internal static b.Progress FirstProgress;
+    internal static CrtImplementationDetails.Progress FirstProgress;
     [FixedAddressValueType]
     internal static int FirstProgressCount;
     [FixedAddressValueType]
-    internal static b.Progress SecondProgress;
+    internal static CrtImplementationDetails.Progress SecondProgress;
     [FixedAddressValueType]
     internal static int SecondProgressCount;
     [FixedAddressValueType]
-    internal static b.Progress ThirdProgress;
+    internal static CrtImplementationDetails.Progress ThirdProgress;
     [FixedAddressValueType]
     internal static bool IsInitialized;
     [FixedAddressValueType]
-    internal static b.Progress FourthProgress;
+    internal static CrtImplementationDetails.Progress FourthProgress;
     [FixedAddressValueType]
     internal static delegate*<void>* __onexitend_app_domain;
     [FixedAddressValueType]

@@ -93,7 +93,7 @@ public unsafe struct aee {
 }
 public unsafe struct aen {
 }
-namespace b {
+namespace CrtImplementationDetails {
   public unsafe struct LanguageSupport {
   }
   public enum Progress { NotStarted }

@@ -172,7 +172,7 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void dji();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void djw(b.LanguageSupport* p0);
+    internal static extern unsafe void djw(CrtImplementationDetails.LanguageSupport* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void djz();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -183,8 +183,8 @@ internal unsafe partial class Module1
     internal static extern void dku();
 }
 
-// The C++/CLI runtime's module classes that Module1.5 names.
-namespace b
+// The C++/CLI runtime's module classes that Module1.Runtime names.
+namespace CrtImplementationDetails
 {
     internal class ThisModule
     {

@@ -451,22 +451,22 @@ internal partial class Module1
     /// </summary>
     internal static void ThrowNestedLoadError(Exception innerException, Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowLoadError(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowLoadError(string errorMessage, Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUninitializer(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
     
     [System.Security.SecuritySafeCritical]
@@ -521,26 +521,26 @@ internal partial class Module1
 
     internal static void ResetProgressS()
     {
-        FourthProgress = b.Progress.NotStarted;
+        FourthProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetProgressP()
     {
-        ThirdProgress = b.Progress.NotStarted;
+        ThirdProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetProgressG()
     {
-        FirstProgress = b.Progress.NotStarted;
+        FirstProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetProgressJ()
     {
-        SecondProgress = b.Progress.NotStarted;
+        SecondProgress = CrtImplementationDetails.Progress.NotStarted;
     }
     
     [System.Security.SecuritySafeCritical]
-    internal static unsafe void SetAppDomainLoadError(b.LanguageSupport* support)
+    internal static unsafe void SetAppDomainLoadError(CrtImplementationDetails.LanguageSupport* support)
     {
         // The message is stored before dji runs, so a failure there is reported with this stage's
         // text.
@@ -550,7 +550,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* support)
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* support)
     {
         // The stage text is set first, so a failure while registering is reported with it.
         SetHandleMessage((NativeHandle*)support, "The C++ module failed to load during registration for the unload events.\n");
@@ -603,7 +603,7 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void HandleUnloadFailure(b.LanguageSupport* support, Exception innerException)
+    internal static unsafe void HandleUnloadFailure(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
     {
         try
         {
@@ -623,14 +623,14 @@ internal partial class Module1
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe b.LanguageSupport* AllocateHandleHolder(b.LanguageSupport* support)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateHandleHolder(CrtImplementationDetails.LanguageSupport* support)
     {
         AllocHandle((NativeHandle*)support);
         return support;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeHandleHolder(b.LanguageSupport* support)
+    internal static unsafe void FreeHandleHolder(CrtImplementationDetails.LanguageSupport* support)
     {
         FreeHandle((NativeHandle*)support);
     }
@@ -638,7 +638,7 @@ internal partial class Module1
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void LoadModuleSafely(b.LanguageSupport* support)
+    internal static unsafe void LoadModuleSafely(CrtImplementationDetails.LanguageSupport* support)
     {
         // counted records whether bdn was incremented, so the failure path undoes only an
         // increment that actually happened.
@@ -1040,7 +1040,7 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
