@@ -629,7 +629,7 @@ internal unsafe partial class Module1
             {
                 if (ptr != null)
                 {
-                    arena = ConstructImportFileResponse(ptr);
+                    arena = ConstructBridgeImportFileResponse(ptr);
                 }
                 else
                 {
@@ -1344,13 +1344,13 @@ internal unsafe partial class Module1
         return GetEmailElement((google.protobuf.@internal.RepeatedPtrFieldBase*)f, index);
     }
 
-    internal static unsafe syncer.LinkedAccountData* GetFirstLinkedAccountData(google.protobuf.RepeatedLinkedAccountDataField* f)
+    internal static unsafe syncer.LinkedAccountData* AddToLinkedAccountDataField(google.protobuf.RepeatedLinkedAccountDataField* f)
     {
-        return GetLinkedAccountDataElement((google.protobuf.@internal.RepeatedPtrFieldBase*)f);
+        return AddLinkedAccountDataElement((google.protobuf.@internal.RepeatedPtrFieldBase*)f);
     }
 
-    internal static unsafe syncer.LoadData_Request_BulkLoad* GetFirstLoadDataBulkLoad(google.protobuf.RepeatedBulkLoadField* f)
+    internal static unsafe syncer.LoadData_Request_BulkLoad* AddToBulkLoadField(google.protobuf.RepeatedBulkLoadField* f)
     {
-        return GetBulkLoadElement((google.protobuf.@internal.RepeatedPtrFieldBase*)f);
+        return AddBulkLoadElement((google.protobuf.@internal.RepeatedPtrFieldBase*)f);
     }
 }

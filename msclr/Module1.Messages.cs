@@ -67,16 +67,17 @@ internal partial class Module1
 
     internal static unsafe void CopyFromSessionList(google.protobuf.@internal.RepeatedPtrFieldBase* f, google.protobuf.@internal.RepeatedPtrFieldBase* other)
     {
-        // CopySessionList only appends, so cuf runs on f before it. Swapping the two calls changes
-        // what f holds afterwards.
-        cuf(f);
+        // CopySessionList only appends, so ClearSessionElements runs on f before it. Swapping the
+        // two calls changes what f holds afterwards.
+        ClearSessionElements(f);
         CopySessionList(f, other);
     }
 
     internal static unsafe void CopyFromUserPresenceList(google.protobuf.@internal.RepeatedPtrFieldBase* f, google.protobuf.@internal.RepeatedPtrFieldBase* other)
     {
-        // Same order as CopyFromSessionList: cuj on f first, then the appending copy.
-        cuj(f);
+        // Same order as CopyFromSessionList: ClearUserPresenceElements on f first, then the
+        // appending copy.
+        ClearUserPresenceElements(f);
         CopyUserPresenceList(f, other);
     }
 
@@ -215,12 +216,13 @@ internal partial class Module1
         syncer.UserPresence* result;
         try
         {
-            // A null allocation yields null without running dpd. If dpd throws, constructed stays
-            // false, the finally block frees the raw block, and the exception still propagates.
+            // A null allocation yields null without running ConstructUserPresence. If
+            // ConstructUserPresence throws, constructed stays false, the finally block frees the
+            // raw block, and the exception still propagates.
             if (presence == null)
                 result = null;
             else
-                result = dpd(presence);
+                result = ConstructUserPresence(presence);
             constructed = true;
         }
         finally
@@ -234,7 +236,7 @@ internal partial class Module1
     internal static unsafe syncer.Session* CreateSession()
     {
         // The 0x68 passed to @new must stay equal to the one passed to delete. This uses the same
-        // null and throw handling as CreateUserPresence, with doy as the constructor.
+        // null and throw handling as CreateUserPresence, with ConstructSession as the constructor.
         syncer.Session* session = (syncer.Session*)@new(0x68u);
         bool constructed = false;
         syncer.Session* result;
@@ -243,7 +245,7 @@ internal partial class Module1
             if (session == null)
                 result = null;
             else
-                result = doy(session);
+                result = ConstructSession(session);
             constructed = true;
         }
         finally
@@ -325,18 +327,18 @@ internal partial class Module1
     {
         // Reserves room for both counts at once, so adding one element per pass does not regrow
         // the storage. The count is the second word of each field, at +4.
-        dpp(f, *(int*)((byte*)f + 4) + *(int*)((byte*)other + 4));
+        ReserveRepeatedField(f, *(int*)((byte*)f + 4) + *(int*)((byte*)other + 4));
         int index = 0;
         // The guard keeps an empty other from running the body once with index 0.
         if (0 < *(int*)((byte*)other + 4))
         {
             do
             {
-                // Each pass takes a new slot from cue on f and fills it via doz from the element
-                // of other at the same index.
-                syncer.Session* target = cue(f);
-                syncer.Session* source = cud(other, index);
-                doz(target, source);
+                // Each pass takes a new slot from AddSessionElement on f and fills it via
+                // CopySession from the element of other at the same index.
+                syncer.Session* target = AddSessionElement(f);
+                syncer.Session* source = GetSessionElement(other, index);
+                CopySession(target, source);
                 index = index + 1;
             }
             while (index < *(int*)((byte*)other + 4));
@@ -349,19 +351,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same appending copy as CopySessionList, for user presence elements, with cui, cuh and dpe.
+    /// Same appending copy as CopySessionList, for user presence elements, with
+    /// AddUserPresenceElement, GetUserPresenceElement and CopyUserPresence.
     /// </summary>
     internal static unsafe void CopyUserPresenceList(google.protobuf.@internal.RepeatedPtrFieldBase* f, google.protobuf.@internal.RepeatedPtrFieldBase* other)
     {
-        dpp(f, *(int*)((byte*)f + 4) + *(int*)((byte*)other + 4));
+        ReserveRepeatedField(f, *(int*)((byte*)f + 4) + *(int*)((byte*)other + 4));
         int index = 0;
         if (0 < *(int*)((byte*)other + 4))
         {
             do
             {
-                syncer.UserPresence* target = cui(f);
-                syncer.UserPresence* source = cuh(other, index);
-                dpe(target, source);
+                syncer.UserPresence* target = AddUserPresenceElement(f);
+                syncer.UserPresence* source = GetUserPresenceElement(other, index);
+                CopyUserPresence(target, source);
                 index = index + 1;
             }
             while (index < *(int*)((byte*)other + 4));
@@ -414,12 +417,12 @@ internal partial class Module1
 
     internal static unsafe void CopyUserPresenceTo(syncer.UserPresence* from, syncer.UserPresence* to)
     {
-        dpe(to, from);
+        CopyUserPresence(to, from);
     }
 
     internal static unsafe void CopySessionTo(syncer.Session* from, syncer.Session* to)
     {
-        doz(to, from);
+        CopySession(to, from);
     }
 
     /// <summary>
@@ -572,11 +575,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// index is passed straight to dhe, with no check against GetEmailCount here.
+    /// index is passed straight to GetEmailElement, with no check against GetEmailCount here.
     /// </summary>
     internal static unsafe proto.users.Email* GetEmailAt(syncer.User* f, int index)
     {
-        return dhe((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 200), index);
+        return GetEmailElement((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 200), index);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -716,7 +719,7 @@ internal partial class Module1
 
     internal static unsafe syncer.LinkedAccountData* AddLinkedAccountData(syncer.Payload* f)
     {
-        return dhf((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 524));
+        return AddLinkedAccountDataElement((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 524));
     }
 
     internal static unsafe void SetBulkLoadTypeFlag(syncer.LoadData_Request_BulkLoad* f)
@@ -755,25 +758,25 @@ internal partial class Module1
 
     internal static unsafe void AddCellSectionKey(syncer.LoadData_Request_CellSectionLoad* f, std.NativeBufferBase* value)
     {
-        // The element returned by cuc for the repeated field at +24 receives a copy of value, and
-        // value itself is left as it was.
-        CopyAssignString(cuc((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 24)), value);
+        // The element returned by AddStringElement for the repeated field at +24 receives a copy of
+        // value, and value itself is left as it was.
+        CopyAssignString(AddStringElement((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 24)), value);
     }
 
     internal static unsafe void AddLoadDataKey(syncer.LoadData_Request* f, std.NativeBufferBase* value)
     {
         // Same as AddCellSectionKey, with the repeated field at +8.
-        CopyAssignString(cuc((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 8)), value);
+        CopyAssignString(AddStringElement((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 8)), value);
     }
 
     internal static unsafe syncer.LoadData_Request_BulkLoad* AddBulkLoad(syncer.LoadData_Request* f)
     {
-        return dhg((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 56));
+        return AddBulkLoadElement((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 56));
     }
 
     internal static unsafe syncer.LoadData_Request_CellSectionLoad* AddCellSectionLoad(syncer.LoadData_Request* f)
     {
-        return dhh((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 72));
+        return AddCellSectionLoadElement((google.protobuf.@internal.RepeatedPtrFieldBase*)((byte*)f + 72));
     }
 
     internal static unsafe proto.handlers.Handler GetHandlerType(syncer.CallHandler_Request* f)
@@ -823,8 +826,8 @@ internal partial class Module1
         *(int*)((byte*)f + 24) = *(int*)((byte*)f + 24) | 4;
         if ((*(int*)((byte*)f + 12)) == 0)
         {
-            // The size given to @new and to delete must stay equal, 0x88 here. A throwing dov
-            // leaves the slot at +12 untouched.
+            // The size given to @new and to delete must stay equal, 0x88 here. A throwing
+            // ConstructChangesData leaves the slot at +12 untouched.
             syncer.ChangesData* allocated = ( syncer.ChangesData* )@new(0x88u);
             bool constructed = false;
             syncer.ChangesData* created;
@@ -836,7 +839,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = dov(allocated);
+                    created = ConstructChangesData(allocated);
                 }
                 constructed = true;
             }
@@ -976,7 +979,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = drc(allocated);
+                    created = ConstructLoadDataResponse(allocated);
                 }
                 constructed = true;
             }
@@ -996,7 +999,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same lazy pattern: bit 0x2000, pointer at +44, block of 0x9C bytes built by dqe.
+    /// Same lazy pattern: bit 0x2000, pointer at +44, block of 0x9C bytes built by
+    /// ConstructLoadDataRequest.
     /// </summary>
     internal static unsafe syncer.LoadData_Request* GetOrCreateLoadDataRequest(syncer.InitOptions* f)
     {
@@ -1014,7 +1018,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = dqe(allocated);
+                    created = ConstructLoadDataRequest(allocated);
                 }
                 constructed = true;
             }
@@ -1034,7 +1038,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same lazy pattern: bit 0x4000, pointer at +48, block of 0x34 bytes built by dre.
+    /// Same lazy pattern: bit 0x4000, pointer at +48, block of 0x34 bytes built by
+    /// ConstructEnvironment.
     /// </summary>
     internal static unsafe syncer.InitOptions_Environment* GetOrCreateEnvironment(syncer.InitOptions* f)
     {
@@ -1052,7 +1057,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = dre(allocated);
+                    created = ConstructEnvironment(allocated);
                 }
                 constructed = true;
             }
@@ -1072,7 +1077,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same lazy pattern: bit 0x8000, pointer at +52, block of 0x1E0 bytes built by drk.
+    /// Same lazy pattern: bit 0x8000, pointer at +52, block of 0x1E0 bytes built by
+    /// ConstructRolloutState.
     /// </summary>
     internal static unsafe proto.rollouts.RolloutState* GetOrCreateRolloutState(syncer.InitOptions* f)
     {
@@ -1090,7 +1096,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = drk(allocated);
+                    created = ConstructRolloutState(allocated);
                 }
                 constructed = true;
             }
@@ -1115,7 +1121,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same lazy pattern: bit 0x20000, pointer at +60, block of 28 bytes built by dqv.
+    /// Same lazy pattern: bit 0x20000, pointer at +60, block of 28 bytes built by
+    /// ConstructUrlPrefixes.
     /// </summary>
     internal static unsafe syncer.UrlPrefixes* GetOrCreateUrlPrefixes(syncer.InitOptions* f)
     {
@@ -1133,7 +1140,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = dqv(allocated);
+                    created = ConstructUrlPrefixes(allocated);
                 }
                 constructed = true;
             }
@@ -1153,7 +1160,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same lazy pattern: bit 0x40000, pointer at +64, block of 0x64 bytes built by doo.
+    /// Same lazy pattern: bit 0x40000, pointer at +64, block of 0x64 bytes built by ConstructHost.
     /// </summary>
     internal static unsafe syncer.Host* GetOrCreateHost(syncer.InitOptions* f)
     {
@@ -1171,7 +1178,7 @@ internal partial class Module1
                 }
                 else
                 {
-                    created = doo(allocated);
+                    created = ConstructHost(allocated);
                 }
                 constructed = true;
             }

@@ -7,11 +7,12 @@ using System.Threading;
 internal partial class Module1
 {
     /// <summary>
-    /// The holder's address is passed to dhh unchanged, reinterpreted as a repeated-field base.
+    /// The holder's address is passed to AddCellSectionLoadElement unchanged, reinterpreted as a
+    /// repeated-field base.
     /// </summary>
-    internal static unsafe syncer.LoadData_Request_CellSectionLoad* ToRepeatedPtrBase(google.protobuf.RepeatedPtrFieldHolder* holder)
+    internal static unsafe syncer.LoadData_Request_CellSectionLoad* AddToCellSectionLoadField(google.protobuf.RepeatedPtrFieldHolder* holder)
     {
-        return dhh((google.protobuf.@internal.RepeatedPtrFieldBase*)holder);
+        return AddCellSectionLoadElement((google.protobuf.@internal.RepeatedPtrFieldBase*)holder);
     }
 
     /// <summary>
@@ -20,38 +21,38 @@ internal partial class Module1
     /// </summary>
     internal static unsafe syncer.@internal.LogStream* WriteAouToLog(syncer.@internal.LogStream* stream, a.NativeLogAou* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteAotToLog(syncer.@internal.LogStream* stream, a.NativeLogAot* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteIkToLog(syncer.@internal.LogStream* stream, a.NativeLogIk* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteFromJsOpToLog(syncer.@internal.LogStream* stream, proto.bridge.FromJs_Op* value)
     {
         // The op is written as the raw int held in its first four bytes.
-        dnh((std.ea*)((nint)stream + 32), *(int*)value);
+        WriteValue((std.ea*)((nint)stream + 32), *(int*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteAoxToLog(syncer.@internal.LogStream* stream, a.NativeLogAox* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteAozToLog(syncer.@internal.LogStream* stream, a.NativeLogAoz* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
@@ -73,13 +74,13 @@ internal partial class Module1
 
     internal static unsafe syncer.@internal.LogStream* WriteAeToLog(syncer.@internal.LogStream* stream, a.NativeLogAe* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteApbToLog(syncer.@internal.LogStream* stream, a.NativeLogApb* value)
     {
-        bio((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
@@ -124,7 +125,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                result = dqd(memory);
+                result = ConstructCellSectionLoad(memory);
             }
             else
             {
@@ -143,7 +144,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// This follows the same pattern as AllocateCellSectionLoad, using a 32-byte block and dqt.
+    /// This follows the same pattern as AllocateCellSectionLoad, using a 32-byte block and
+    /// ConstructBulkLoad.
     /// </summary>
     internal static unsafe syncer.LoadData_Request_BulkLoad* AllocateBulkLoad()
     {
@@ -154,7 +156,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                result = dqt(memory);
+                result = ConstructBulkLoad(memory);
             }
             else
             {
@@ -173,7 +175,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// This follows the same pattern as AllocateCellSectionLoad, using a 40-byte block and dqq.
+    /// This follows the same pattern as AllocateCellSectionLoad, using a 40-byte block and
+    /// ConstructLinkedAccountData.
     /// </summary>
     internal static unsafe syncer.LinkedAccountData* AllocateLinkedAccountData()
     {
@@ -184,7 +187,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                result = dqq(memory);
+                result = ConstructLinkedAccountData(memory);
             }
             else
             {
@@ -262,7 +265,7 @@ internal partial class Module1
         char* data = *(char**)buffer;
         if (data != null)
         {
-            dmi(data);
+            DeleteArray(data);
         }
     }
 
@@ -276,7 +279,7 @@ internal partial class Module1
         sbyte* data = *(sbyte**)buffer;
         if (data != null)
         {
-            dmi(data);
+            DeleteArray(data);
         }
     }
 
@@ -322,7 +325,7 @@ internal partial class Module1
         char* data = *(char**)buffer;
         if (data != null)
         {
-            dmi(data);
+            DeleteArray(data);
         }
     }
 
@@ -336,7 +339,7 @@ internal partial class Module1
         sbyte* data = *(sbyte**)buffer;
         if (data != null)
         {
-            dmi(data);
+            DeleteArray(data);
         }
     }
 
@@ -395,12 +398,12 @@ internal partial class Module1
 
     internal static unsafe void FreeCharPointer(std.NativeCharView* view, char* _Ptr)
     {
-        dmi((void*)_Ptr);
+        DeleteArray(_Ptr);
     }
 
     internal static unsafe void FreeSbytePointer(std.NativeSbyteView* view, sbyte* _Ptr)
     {
-        dmi((void*)_Ptr);
+        DeleteArray(_Ptr);
     }
 
     internal static unsafe std.NativeSbytePointer* AssignSbytePointer(std.NativeSbytePointer* pointer, sbyte* _Ptr)
@@ -501,40 +504,40 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsShutdownPending()
     {
-        return bdk;
+        return ShutdownPending;
     }
 
-    internal static void ResetFlagO()
+    internal static void ResetSecondProgressCount()
     {
         SecondProgressCount = 0;
     }
 
-    internal static void ResetFlagI()
+    internal static void ResetFirstProgressCount()
     {
         FirstProgressCount = 0;
     }
 
-    internal static void ResetFlagR()
+    internal static void ResetIsInitialized()
     {
         IsInitialized = false;
     }
 
-    internal static void ResetProgressS()
+    internal static void ResetFourthProgress()
     {
         FourthProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
-    internal static void ResetProgressP()
+    internal static void ResetThirdProgress()
     {
         ThirdProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
-    internal static void ResetProgressG()
+    internal static void ResetFirstProgress()
     {
         FirstProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
-    internal static void ResetProgressJ()
+    internal static void ResetSecondProgress()
     {
         SecondProgress = CrtImplementationDetails.Progress.NotStarted;
     }
@@ -542,10 +545,10 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static unsafe void SetAppDomainLoadError(CrtImplementationDetails.LanguageSupport* support)
     {
-        // The message is stored before dji runs, so a failure there is reported with this stage's
-        // text.
+        // The message is stored before InitializeDefaultAppDomain runs, so a failure there is
+        // reported with this stage's text.
         SetHandleMessage((NativeHandle*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dji();
+        InitializeDefaultAppDomain();
     }
 
     [System.Security.SecurityCritical]
@@ -590,8 +593,8 @@ internal partial class Module1
         if (SecondProgressCount != 0 && Interlocked.Exchange(ref FirstProgressCount, 1) == 0)
         {
             // The exit callback runs on every pass that gets here, but djz runs only when this
-            // decrement brings bdn to zero.
-            bool lastReference = Interlocked.Decrement(ref bdn) == 0;
+            // decrement brings LoadedModuleCount to zero.
+            bool lastReference = Interlocked.Decrement(ref LoadedModuleCount) == 0;
             RunAppExitCallback();
             if (lastReference)
             {
@@ -609,7 +612,7 @@ internal partial class Module1
         {
             // The same release as OnUnloadEvent, minus the first-caller guard. A failure here is
             // wrapped together with the original load exception, so neither is lost.
-            bool lastReference = Interlocked.Decrement(ref bdn) == 0;
+            bool lastReference = Interlocked.Decrement(ref LoadedModuleCount) == 0;
             RunAppExitCallback();
             if (lastReference)
             {
@@ -640,8 +643,8 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void LoadModuleSafely(CrtImplementationDetails.LanguageSupport* support)
     {
-        // counted records whether bdn was incremented, so the failure path undoes only an
-        // increment that actually happened.
+        // counted records whether LoadedModuleCount was incremented, so the failure path undoes
+        // only an increment that actually happened.
         bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
@@ -657,11 +660,11 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref bdn);
+                Interlocked.Increment(ref LoadedModuleCount);
                 counted = true;
             }
 
-            djw(support);
+            InitializeModule(support);
         }
         catch (Exception exception)
         {
@@ -726,24 +729,24 @@ internal partial class Module1
 
     internal static unsafe void TidyFacetRegistry(std._Fac_tidy_reg_t* registry)
     {
-        if (bef != null)
+        if (_Fac_head != null)
         {
             do
             {
-                // The head advances before the node is destroyed, so bef never refers to freed
-                // memory.
-                std._Fac_node* node = bef;
-                bef = *(std._Fac_node**)bef;
-                dkk(node);
+                // The head advances before the node is destroyed, so _Fac_head never refers to
+                // freed memory.
+                std._Fac_node* node = _Fac_head;
+                _Fac_head = *(std._Fac_node**)_Fac_head;
+                FacetNodeDestructor(node);
                 delete((void*)node, 8u);
             }
-            while (bef != null);
+            while (_Fac_head != null);
         }
     }
 
     internal static unsafe void* DestroyFacetNode(std._Fac_node* node, uint flags)
     {
-        dkk(node);
+        FacetNodeDestructor(node);
         // Bit 0 of flags asks for the node's memory to be released as well as destroyed.
         if ((flags & 1u) != 0u)
         {
@@ -754,11 +757,11 @@ internal partial class Module1
 
     internal static unsafe void RegisterFacetTidy()
     {
-        _atexit_m(&dko);
+        _atexit_m(&TidyFacetsAtExit);
     }
 
     /// <summary>
-    /// Pushes a new node at the head of bef, so walking the list visits facets in reverse
+    /// Pushes a new node at the head of _Fac_head, so walking the list visits facets in reverse
     /// registration order.
     /// </summary>
     internal static unsafe void RegisterFacet(std._Facet_base* _This)
@@ -770,7 +773,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                *(std._Fac_node**)memory = bef;
+                *(std._Fac_node**)memory = _Fac_head;
                 *(std._Facet_base**)((nint)memory + 4) = _This;
                 node = memory;
             }
@@ -788,7 +791,7 @@ internal partial class Module1
                 delete((void*)memory, 8u);
             }
         }
-        bef = node;
+        _Fac_head = node;
     }
     
     [System.Security.SecurityCritical]
@@ -809,9 +812,9 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void SetStoredObject(object value)
     {
-        // ExitContext is cleared before dks stores the new object.
+        // ExitContext is cleared before StoreObject stores the new object.
         ExitContext = null;
-        dks(value);
+        StoreObject(value);
     }
 
     [System.Security.SecurityCritical]
@@ -819,7 +822,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredObject()
     {
-        return dkt() != null;
+        return LoadStoredObject() != null;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -840,11 +843,12 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static void ExitStoredScope()
     {
-        // Every EnterStoredScope needs a matching exit. dku runs when the depth returns to zero.
+        // Every EnterStoredScope needs a matching exit. ReleaseStoredObject runs when the depth
+        // returns to zero.
         ExitListIndex = ExitListIndex - 1;
         if (ExitListIndex == 0)
         {
-            dku();
+            ReleaseStoredObject();
         }
     }
 
@@ -852,14 +856,14 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static void LockStored()
     {
-        Monitor.Enter(dkt());
+        Monitor.Enter(LoadStoredObject());
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static void UnlockStored()
     {
-        Monitor.Exit(dkt());
+        Monitor.Exit(LoadStoredObject());
     }
 
     [System.Security.SecurityCritical]
@@ -1014,9 +1018,9 @@ internal partial class Module1
         {
             // 128 bytes hold 32 four-byte entries. A begin equal to end marks an empty list.
             IntPtr list = Marshal.AllocHGlobal(128);
-            beg = (delegate*<void>*)EncodePointer(list.ToPointer());
-            bek = beg;
-            beh = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(list.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32u;
             initialized = 1;
         }
         return initialized;

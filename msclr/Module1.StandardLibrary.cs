@@ -140,7 +140,7 @@ internal partial class Module1
         dd*  buffer = (dd*)((byte*)self + 104);
 
         bgq(buffer);
-        dll((ed*)buffer);
+        DestroyIos((ed*)buffer);
     }
     /// <summary>
     /// The buffer sits 104 bytes into the stream object embedded at offset 16, the same layout
@@ -151,7 +151,7 @@ internal partial class Module1
         dd*  buffer = (dd*)((byte*)self + 16 + 104);
 
         bgq(buffer);
-        dll((ed*)buffer);
+        DestroyIos((ed*)buffer);
     }
     /// <summary>
     /// Put-back into the buffer. It needs a non-null position above the dlv limit. It succeeds for
@@ -378,7 +378,7 @@ internal partial class Module1
     }
     internal unsafe static LogStream* SetStreamSink(LogStream* self, bg* value)
     {
-        bio((ea*)((byte*)self + 32), (sbyte*)value);
+        WriteCString((ea*)((byte*)self + 32), (sbyte*)value);
         return self;
     }
     internal unsafe static uint* MaxOfUintRefs(uint* _Left, uint* _Right)
@@ -693,12 +693,12 @@ internal partial class Module1
     }
     internal unsafe static LogStream* SetStreamFormat(LogStream* self, bf* value)
     {
-        bio((ea*)((byte*)self + 32), (sbyte*)value);
+        WriteCString((ea*)((byte*)self + 32), (sbyte*)value);
         return self;
     }
     internal unsafe static LogStream* SetStreamManipulator(LogStream* self, ba* value)
     {
-        bio((ea*)((byte*)self + 32), (sbyte*)value);
+        WriteCString((ea*)((byte*)self + 32), (sbyte*)value);
         return self;
     }
     internal unsafe static NativeBufferBase* ReturnStringRef(NativeBufferBase* _Val)
@@ -950,7 +950,7 @@ internal partial class Module1
             {
                 if (block != null)
                 {
-                    created = dmm(block);
+                    created = ConstructDeviceVersion(block);
                 }
                 else
                 {
@@ -960,8 +960,8 @@ internal partial class Module1
             }
             finally
             {
-                // If dmm throws, the raw block is freed here. Otherwise the constructed object is
-                // stored at offset 8 and owned from there.
+                // If ConstructDeviceVersion throws, the raw block is freed here. Otherwise the
+                // constructed object is stored at offset 8 and owned from there.
                 if (!constructed)
                 {
                     delete(block, 56u);
@@ -1014,7 +1014,7 @@ internal partial class Module1
         adt*  buffer = (adt*)((byte*)self + 104);
 
         bny(buffer);
-        dll((ed*)buffer);
+        DestroyIos((ed*)buffer);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEquals(adu* self, adu* _Right)
@@ -1263,9 +1263,9 @@ internal partial class Module1
         dm*  facet;
 
         facet = btr(_Loc);
-        // Offset 56 is zero whenever dmq reports true for the facet. PutChar relies on that zero
-        // to push characters straight back with ungetc.
-        if (dmq((codecvt_base*)facet))
+        // Offset 56 is zero whenever AlwaysNoConversion reports true for the facet. PutChar relies
+        // on that zero to push characters straight back with ungetc.
+        if (AlwaysNoConversion((codecvt_base*)facet))
         {
             *(int*)((byte*)self + 56) = 0;
         }

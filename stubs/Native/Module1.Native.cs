@@ -8,15 +8,15 @@ using System.Security;
 
 internal unsafe partial class Module1
 {
-    internal static bool bdk;
+    internal static bool ShutdownPending;
     internal static bool bdm;
     internal static bool bdq;
     internal static bool bdt;
-    internal static int bdn;
-    internal static unsafe std._Fac_node* bef;
-    internal static unsafe delegate*<void>* beg;
-    internal static unsafe delegate*<void>* bek;
-    internal static uint beh;
+    internal static int LoadedModuleCount;
+    internal static unsafe std._Fac_node* _Fac_head;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
+    internal static unsafe delegate*<void>* __onexitend_m;
+    internal static uint __exit_list_size_m;
     internal static uint __scrt_native_dllmain_reason;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static unsafe proto.bridge.FromJs* DefaultFromJs;
@@ -26,9 +26,7 @@ internal unsafe partial class Module1
     internal static unsafe proto.handlers.LoadData_Response* DefaultLoadDataResponse;
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void bio(std.ea* p0, sbyte* p1);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dmi(void* p0);
+    internal static extern unsafe void WriteCString(std.ea* p0, sbyte* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe sbyte* dlu(std.ec* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -39,8 +37,6 @@ internal unsafe partial class Module1
     internal static extern unsafe void dnc(std.ec* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void dne(std.ec* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dll(std.ed* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void blg(uint p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -60,10 +56,6 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void btu(aen* p0, aec* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe bool dmq(std.codecvt_base* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe proto.api.DeviceVersion* dmm(proto.api.DeviceVersion* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe global::WindowsAPI* bmg(global::WindowsAPI* p0, int p1, std.NativeBufferBase* p2, std.NativeBufferBase* p3, std.NativeBufferBase* p4, std.NativeBufferBase* p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe bool bsv(global::WindowsAPI* p0, std.NativeBufferBase* p1, std.NativeBufferBase* p2, global::Message* p3, bool p4, int* p5);
@@ -78,41 +70,27 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void bny(adt* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dnh(std.ea* p0, int p1);
+    internal static extern unsafe void ClearSessionElements(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dpp(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
+    internal static extern unsafe void ClearUserPresenceElements(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dpe(syncer.UserPresence* p0, syncer.UserPresence* p1);
+    internal static extern unsafe syncer.Session* AddSessionElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void doz(syncer.Session* p0, syncer.Session* p1);
+    internal static extern unsafe syncer.Session* GetSessionElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void cuf(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    internal static extern unsafe syncer.UserPresence* AddUserPresenceElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void cuj(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    internal static extern unsafe syncer.UserPresence* GetUserPresenceElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.Session* cue(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    internal static extern unsafe std.NativeBufferBase* AddStringElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.Session* cud(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.UserPresence* cui(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.UserPresence* cuh(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe std.NativeBufferBase* cuc(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe proto.users.Email* dhe(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LinkedAccountData* dhf(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Request_BulkLoad* dhg(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Request_CellSectionLoad* dhh(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    internal static extern unsafe syncer.LoadData_Request_CellSectionLoad* AddCellSectionLoadElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe proto.users.Email* GetEmailElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0, int p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LinkedAccountData* GetLinkedAccountDataElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    internal static extern unsafe syncer.LinkedAccountData* AddLinkedAccountDataElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Request_BulkLoad* GetBulkLoadElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
+    internal static extern unsafe syncer.LoadData_Request_BulkLoad* AddBulkLoadElement(google.protobuf.@internal.RepeatedPtrFieldBase* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void cru(std.NodeBase* p0, std.ListNode* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -128,35 +106,9 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe uint FindInBuffer(sbyte* p0, uint p1, uint p2, sbyte* p3, uint p4);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe proto.bridge.FromJsResponse_ImportFile* ConstructImportFileResponse(proto.bridge.FromJsResponse_ImportFile* p0);
+    internal static extern unsafe void FacetNodeDestructor(std._Fac_node* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.UserPresence* dpd(syncer.UserPresence* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.Session* doy(syncer.Session* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.ChangesData* dov(syncer.ChangesData* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.Host* doo(syncer.Host* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Response* drc(syncer.LoadData_Response* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.InitOptions_Environment* dre(syncer.InitOptions_Environment* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe proto.rollouts.RolloutState* drk(proto.rollouts.RolloutState* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.UrlPrefixes* dqv(syncer.UrlPrefixes* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Request_BulkLoad* dqt(syncer.LoadData_Request_BulkLoad* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LinkedAccountData* dqq(syncer.LinkedAccountData* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Request* dqe(syncer.LoadData_Request* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe syncer.LoadData_Request_CellSectionLoad* dqd(syncer.LoadData_Request_CellSectionLoad* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dkk(std._Fac_node* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dko();
+    internal static extern void TidyFacetsAtExit();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe int _atexit_m(delegate*<void> p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -170,17 +122,17 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern bool djf();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dji();
+    internal static extern void InitializeDefaultAppDomain();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void djw(CrtImplementationDetails.LanguageSupport* p0);
+    internal static extern unsafe void InitializeModule(CrtImplementationDetails.LanguageSupport* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void djz();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dks(object p0);
+    internal static extern void StoreObject(object p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern object dkt();
+    internal static extern object LoadStoredObject();
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dku();
+    internal static extern void ReleaseStoredObject();
 }
 
 // The C++/CLI runtime's module classes that Module1.Runtime names.

@@ -10,24 +10,24 @@ namespace msclr.interop
 
         private unsafe void FreePointer()
         {
-            Module1.dmi(_ptr);
+            Module1.DeleteArray(_ptr);
         }
 
         private unsafe void FreePointerOnFinalize()
         {
-            Module1.dmi((void*)_ptr);
+            Module1.DeleteArray(_ptr);
         }
 
         /// <summary>
-        /// Both the disposing and finalizing paths pass _ptr to dmi. _ptr is then cleared, so a
-        /// second Dispose frees nothing.
+        /// Both the disposing and finalizing paths pass _ptr to DeleteArray. _ptr is then cleared,
+        /// so a second Dispose frees nothing.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                Module1.dmi((void*)_ptr);
+                Module1.DeleteArray(_ptr);
             }
             else
             {
