@@ -1215,7 +1215,7 @@ internal unsafe partial class Module1
     /// 20 below 16 means the characters sit inline at offset 0, while 16 or more means offset 0
     /// holds a pointer to them. The length is read from offset 16.
     /// </summary>
-    internal static unsafe uint AssignSubstring(std.NativeBufferBase* f, std.NativeBufferBase* _Right, uint _Off)
+    internal static unsafe uint FindString(std.NativeBufferBase* f, std.NativeBufferBase* _Right, uint _Off)
     {
         sbyte* ptr = (sbyte*)_Right;
         if (16u <= (uint)(*(int*)((nint)_Right + 20)))

@@ -11,10 +11,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Measures a zero-terminated string and passes the pointer and length to ctw. The terminator
-    /// is not counted, and _Ptr must not be null.
+    /// Measures a zero-terminated string and passes the pointer and length to InsertChars. The
+    /// terminator is not counted, and _Ptr must not be null.
     /// </summary>
-    internal static unsafe std.NativeBufferBase* InitFromCString(std.NativeBufferBase* f, uint _Off, sbyte* _Ptr)
+    internal static unsafe std.NativeBufferBase* InsertCString(std.NativeBufferBase* f, uint _Off, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         // An empty string skips the scan and gives length 0. "abc" stops at the zero after 'c' and
@@ -25,7 +25,7 @@ internal partial class Module1
             while (end[0] != 0);
         }
         int length = (int)((byte*)end - (byte*)_Ptr);
-        return ctw(f, _Off, _Ptr, (uint)length);
+        return InsertChars(f, _Off, _Ptr, (uint)length);
     }
 
     internal static unsafe void ReleaseBuffer(std.BufferHeader* f)

@@ -625,7 +625,7 @@ internal partial class Module1
     }
     internal unsafe static NativeBufferBase* CopyAssignString(NativeBufferBase* self, NativeBufferBase* _Right)
     {
-        // Self-assignment is skipped so bkc never reads from the buffer it is writing.
+        // Self-assignment is skipped so AssignChars never reads from the buffer it is writing.
         if (self != _Right)
         {
             sbyte*  data;
@@ -644,7 +644,7 @@ internal partial class Module1
             {
                 data = *(sbyte**)_Right;
             }
-            bkc(self, data, (uint)(*(int*)((byte*)_Right + 16)));
+            AssignChars(self, data, (uint)(*(int*)((byte*)_Right + 16)));
         }
         return self;
     }
@@ -1141,9 +1141,9 @@ internal partial class Module1
         return data;
     }
     /// <summary>
-    /// The length excludes the terminator. For example, "abc" passes 3 to bto.
+    /// The length excludes the terminator. For example, "abc" passes 3 to FindInBuffer.
     /// </summary>
-    internal unsafe static uint AppendCharsAt(NativeBufferBase* self, sbyte* _Ptr, uint _Off)
+    internal unsafe static uint FindCString(NativeBufferBase* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* end;
         int cmp = *_Ptr;
@@ -1176,7 +1176,7 @@ internal partial class Module1
         {
             data = *(sbyte**)self;
         }
-        return bto(data, (uint)(*(int*)((byte*)self + 16)), _Off, _Ptr, (uint)length);
+        return FindInBuffer(data, (uint)(*(int*)((byte*)self + 16)), _Off, _Ptr, (uint)length);
     }
     internal unsafe static sbyte* GetStringData(NativeBufferBase* self)
     {
@@ -1198,7 +1198,7 @@ internal partial class Module1
         }
         return data;
     }
-    internal unsafe static NativeBufferBase* AppendCString(NativeBufferBase* self, sbyte* _Ptr)
+    internal unsafe static NativeBufferBase* AssignCStringAlt(NativeBufferBase* self, sbyte* _Ptr)
     {
         sbyte*  end;
         int cmp = *_Ptr;
@@ -1216,9 +1216,9 @@ internal partial class Module1
         int  length;
 
         length = (int)(end - _Ptr);
-        return bkc(self, _Ptr, (uint)length);
+        return AssignChars(self, _Ptr, (uint)length);
     }
-    internal unsafe static NativeBufferBase* AppendCStringChecked(NativeBufferBase* self, sbyte* _Ptr)
+    internal unsafe static NativeBufferBase* AppendCString(NativeBufferBase* self, sbyte* _Ptr)
     {
         sbyte*  end;
         int  length;
@@ -1232,7 +1232,7 @@ internal partial class Module1
             } while (*end != 0);
         }
         length = (int)(end - _Ptr);
-        return bnv(self, _Ptr, (uint)length);
+        return AppendChars(self, _Ptr, (uint)length);
     }
     internal unsafe static NativeBufferBase* AppendStringRef(NativeBufferBase* self, NativeBufferBase* _Right)
     {
@@ -1252,7 +1252,7 @@ internal partial class Module1
         {
             data = *(sbyte**)_Right;
         }
-        return bnv(self, data, (uint)(*(int*)((byte*)_Right + 16)));
+        return AppendChars(self, data, (uint)(*(int*)((byte*)_Right + 16)));
     }
     internal unsafe static ex* ReturnExRef(ex* self)
     {

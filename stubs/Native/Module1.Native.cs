@@ -46,11 +46,7 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void bgr(global::dd* p0, int p1, int p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe std.NativeBufferBase* bkc(std.NativeBufferBase* p0, sbyte* p1, uint p2);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe std.NativeBufferBase* bnv(std.NativeBufferBase* p0, sbyte* p1, uint p2);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe uint bto(sbyte* p0, uint p1, uint p2, sbyte* p3, uint p4);
+    internal static extern unsafe std.NativeBufferBase* AppendChars(std.NativeBufferBase* p0, sbyte* p1, uint p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe std.dm* btr(std.locale* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -100,7 +96,7 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void cwr(std.ListContainer* p0, std.NodeHandle* p1, std.NodeHandle p2, proto.section.Section_Type* p3, std.ListNode* p4);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe std.NativeBufferBase* ctw(std.NativeBufferBase* p0, uint p1, sbyte* p2, uint p3);
+    internal static extern unsafe std.NativeBufferBase* InsertChars(std.NativeBufferBase* p0, uint p1, sbyte* p2, uint p3);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe std.NativeBufferBase* AssignChars(std.NativeBufferBase* p0, sbyte* p1, uint p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
