@@ -21,38 +21,38 @@ internal partial class Module1
     /// </summary>
     internal static unsafe syncer.@internal.LogStream* WriteAouToLog(syncer.@internal.LogStream* stream, a.NativeLogAou* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteAotToLog(syncer.@internal.LogStream* stream, a.NativeLogAot* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteIkToLog(syncer.@internal.LogStream* stream, a.NativeLogIk* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteFromJsOpToLog(syncer.@internal.LogStream* stream, proto.bridge.FromJs_Op* value)
     {
         // The op is written as the raw int held in its first four bytes.
-        WriteValue((std.ea*)((nint)stream + 32), *(int*)value);
+        WriteValue((std.ostream*)((nint)stream + 32), *(int*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteAoxToLog(syncer.@internal.LogStream* stream, a.NativeLogAox* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteAozToLog(syncer.@internal.LogStream* stream, a.NativeLogAoz* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
@@ -74,13 +74,13 @@ internal partial class Module1
 
     internal static unsafe syncer.@internal.LogStream* WriteAeToLog(syncer.@internal.LogStream* stream, a.NativeLogAe* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 
     internal static unsafe syncer.@internal.LogStream* WriteApbToLog(syncer.@internal.LogStream* stream, a.NativeLogApb* value)
     {
-        WriteCString((std.ea*)((nint)stream + 32), (sbyte*)value);
+        WriteCString((std.ostream*)((nint)stream + 32), (sbyte*)value);
         return stream;
     }
 

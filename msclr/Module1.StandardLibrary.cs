@@ -140,7 +140,7 @@ internal partial class Module1
         dd*  buffer = (dd*)((byte*)self + 104);
 
         bgq(buffer);
-        DestroyIos((ed*)buffer);
+        DestroyIos((ios*)buffer);
     }
     /// <summary>
     /// The buffer sits 104 bytes into the stream object embedded at offset 16, the same layout
@@ -151,7 +151,7 @@ internal partial class Module1
         dd*  buffer = (dd*)((byte*)self + 16 + 104);
 
         bgq(buffer);
-        DestroyIos((ed*)buffer);
+        DestroyIos((ios*)buffer);
     }
     /// <summary>
     /// Put-back into the buffer. It needs a non-null position above the dlv limit. It succeeds for
@@ -160,18 +160,18 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int TryPutChar(dx* self, int _Meta)
     {
-        sbyte*  next = dlu((ec*)self);
+        sbyte*  next = dlu((streambuf*)self);
 
-        if (next != null && (nuint)next > (nuint)dlv((ec*)self))
+        if (next != null && (nuint)next > (nuint)dlv((streambuf*)self))
         {
             if ((byte)(-1 == _Meta ? 1u : 0u) != 0 || (byte)((sbyte)_Meta == *(next - 1) ? 1u : 0u) != 0 || (*(int*)((byte*)self + 60) & 2u) == 0u)
             {
-                dlr((ec*)self, -1);
+                dlr((streambuf*)self, -1);
                 // The position has already been moved back one slot. The character is stored there
                 // only for a real character, never for -1.
                 if ((byte)(-1 == _Meta ? 1u : 0u) == 0)
                 {
-                    *dlu((ec*)self) = (sbyte)_Meta;
+                    *dlu((streambuf*)self) = (sbyte)_Meta;
                 }
                 int  result;
 
@@ -378,7 +378,7 @@ internal partial class Module1
     }
     internal unsafe static LogStream* SetStreamSink(LogStream* self, bg* value)
     {
-        WriteCString((ea*)((byte*)self + 32), (sbyte*)value);
+        WriteCString((ostream*)((byte*)self + 32), (sbyte*)value);
         return self;
     }
     internal unsafe static uint* MaxOfUintRefs(uint* _Left, uint* _Right)
@@ -488,7 +488,7 @@ internal partial class Module1
         return null;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool SentryIsOk(ea.sentry* self)
+    internal unsafe static bool SentryIsOk(ostream.sentry* self)
     {
         return *(byte*)((byte*)self + 4) != 0;
     }
@@ -693,12 +693,12 @@ internal partial class Module1
     }
     internal unsafe static LogStream* SetStreamFormat(LogStream* self, bf* value)
     {
-        WriteCString((ea*)((byte*)self + 32), (sbyte*)value);
+        WriteCString((ostream*)((byte*)self + 32), (sbyte*)value);
         return self;
     }
     internal unsafe static LogStream* SetStreamManipulator(LogStream* self, ba* value)
     {
-        WriteCString((ea*)((byte*)self + 32), (sbyte*)value);
+        WriteCString((ostream*)((byte*)self + 32), (sbyte*)value);
         return self;
     }
     internal unsafe static NativeBufferBase* ReturnStringRef(NativeBufferBase* _Val)
@@ -1014,7 +1014,7 @@ internal partial class Module1
         adt*  buffer = (adt*)((byte*)self + 104);
 
         bny(buffer);
-        DestroyIos((ed*)buffer);
+        DestroyIos((ios*)buffer);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEquals(adu* self, adu* _Right)
@@ -1260,7 +1260,7 @@ internal partial class Module1
     }
     internal unsafe static void ImbueLocale(aea* self, locale* _Loc)
     {
-        dm*  facet;
+        codecvt*  facet;
 
         facet = btr(_Loc);
         // Offset 56 is zero whenever AlwaysNoConversion reports true for the facet. PutChar relies
@@ -1272,10 +1272,10 @@ internal partial class Module1
         else
         {
             *(int*)((byte*)self + 56) = (int)facet;
-            dne((ec*)self);
+            dne((streambuf*)self);
         }
     }
-    internal unsafe static ec* SetBuffer(aea* self, sbyte* _Buffer, long _Count)
+    internal unsafe static streambuf* SetBuffer(aea* self, sbyte* _Buffer, long _Count)
     {
         int  mode;
         uint   file;
@@ -1297,7 +1297,7 @@ internal partial class Module1
             if (setvbuf((_iobuf*)file, _Buffer, mode, (uint)_Count) == 0)
             {
                 bqn(self, *(_iobuf**)((byte*)self + 76), aea._Initfl._Openfl);
-                return (ec*)self;
+                return (streambuf*)self;
             }
         }
         // Returns null when no file is attached or setvbuf fails. In both cases the stream state
@@ -1314,11 +1314,11 @@ internal partial class Module1
         sbyte*   slot;
         void*   file;
 
-        if (dlu((ec*)self) != null && (nuint)dlv((ec*)self) < (nuint)dlu((ec*)self))
+        if (dlu((streambuf*)self) != null && (nuint)dlv((streambuf*)self) < (nuint)dlu((streambuf*)self))
         {
-            if ((byte)(-1 == _Meta ? 1u : 0u) != 0 || (byte)((byte)(*(sbyte*)((byte*)dlu((ec*)self) - 1)) == _Meta ? 1u : 0u) != 0)
+            if ((byte)(-1 == _Meta ? 1u : 0u) != 0 || (byte)((byte)(*(sbyte*)((byte*)dlu((streambuf*)self) - 1)) == _Meta ? 1u : 0u) != 0)
             {
-                dnc((ec*)self);
+                dnc((streambuf*)self);
                 int  result;
 
                 if (_Meta == -1)
@@ -1358,7 +1358,7 @@ internal partial class Module1
             slot = (sbyte*)self + 60;
             // If the position already points at the one-byte slot, the slot is occupied and a
             // second character cannot be pushed back.
-            if (dlu((ec*)self) != (void*)slot)
+            if (dlu((streambuf*)self) != (void*)slot)
             {
                 *slot = (sbyte)_Meta;
                 bqj(self);

@@ -90,35 +90,35 @@ internal unsafe partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void DestroyInputStream(std.dz* p0);
+    internal static extern void DestroyInputStream(std.istream* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void DestroyStreamBuffer(std.ec* p0);
+    internal static extern void DestroyStreamBuffer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void DestroyIos(std.ed* p0);
+    internal static extern void DestroyIos(std.ios* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.dz* ConstructInputStream(std.dz* p0, std.ec* p1, int p2);
+    internal static extern std.istream* ConstructInputStream(std.istream* p0, std.streambuf* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetBasePointer(std.ec* p0);
+    internal static extern sbyte* GetBasePointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void SetPutArea(std.ec* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    internal static extern void SetPutArea(std.streambuf* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetPutPointer(std.ec* p0);
+    internal static extern sbyte* GetPutPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void SetGetArea(std.ec* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    internal static extern void SetGetArea(std.streambuf* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     /// <summary>
     /// The offset is an int, so one call moves the put pointer by at most 2,147,483,647 characters;
@@ -126,42 +126,42 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void BumpPutPointer(std.ec* p0, int p1);
+    internal static extern void BumpPutPointer(std.streambuf* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetGetPointer(std.ec* p0);
+    internal static extern sbyte* GetGetPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetEndPutPointer(std.ec* p0);
+    internal static extern sbyte* GetEndPutPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetBackPointer(std.ec* p0);
+    internal static extern sbyte* GetBackPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetEndGetPointer(std.ec* p0);
+    internal static extern sbyte* GetEndGetPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ed* ConstructIos(std.ed* p0);
+    internal static extern std.ios* ConstructIos(std.ios* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void SetPutArea(std.ec* p0, sbyte* p1, sbyte* p2);
+    internal static extern void SetPutArea(std.streambuf* p0, sbyte* p1, sbyte* p2);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ec* ConstructStreamBuffer(std.ec* p0);
+    internal static extern std.streambuf* ConstructStreamBuffer(std.streambuf* p0);
 
     /// <summary>
     /// Returns the character written, or EOF when the buffer could not take it.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern int PutChar(std.ec* p0, sbyte p1);
+    internal static extern int PutChar(std.streambuf* p0, sbyte p1);
 
     /// <summary>
     /// setstate ORs the bits in p1 into the current state, while ClearState replaces the whole
@@ -169,7 +169,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void SetState(std.ed* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern void SetState(std.ios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     /// <summary>
     /// Counts here are 64-bit, while the C runtime sizes below are 32-bit uint. A count above
@@ -177,23 +177,23 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern long GetChars(std.ec* p0, sbyte* p1, long p2);
+    internal static extern long GetChars(std.streambuf* p0, sbyte* p1, long p2);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte GetFill(std.ed* p0);
+    internal static extern sbyte GetFill(std.ios* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ec* GetBuffer(std.ed* p0);
+    internal static extern std.streambuf* GetBuffer(std.ios* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* FlushStream(std.ea* p0);
+    internal static extern std.ostream* FlushStream(std.ostream* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void DestroyOutputStream(std.ea* p0);
+    internal static extern void DestroyOutputStream(std.ostream* p0);
 
     /// <summary>
     /// A tied stream is flushed before input on this one. The result is null when no stream is
@@ -201,7 +201,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* GetTiedStream(std.ed* p0);
+    internal static extern std.ostream* GetTiedStream(std.ios* p0);
 
     /// <summary>
     /// Does not return; code after a call to it is unreachable.
@@ -398,19 +398,19 @@ internal unsafe partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* WriteToStream(std.ea* p0, sbyte* p1, long p2);
+    internal static extern std.ostream* WriteToStream(std.ostream* p0, sbyte* p1, long p2);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void FinishOutput(std.ea* p0);
+    internal static extern void FinishOutput(std.ostream* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern long ReadBuffer(std.ec* p0, sbyte* p1, long p2);
+    internal static extern long ReadBuffer(std.streambuf* p0, sbyte* p1, long p2);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern long WriteBuffer(std.ec* p0, sbyte* p1, long p2);
+    internal static extern long WriteBuffer(std.streambuf* p0, sbyte* p1, long p2);
 
     /// <summary>
     /// The result follows std::codecvt_base: 0 ok, 1 partial, 2 error, 3 noconv. p4 and p7 receive
@@ -418,54 +418,54 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern int ConvertIn(std.dm* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal static extern int ConvertIn(std.codecvt* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern int ConvertOut(std.dm* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal static extern int ConvertOut(std.codecvt* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* ConstructOutputStream(std.ea* p0, std.ec* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+    internal static extern std.ostream* ConstructOutputStream(std.ostream* p0, std.streambuf* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern long AvailableChars(std.ec* p0);
+    internal static extern long AvailableChars(std.streambuf* p0);
 
     /// <summary>
     /// The same int limit applies to the get pointer.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void BumpGetPointer(std.ec* p0, int p1);
+    internal static extern void BumpGetPointer(std.streambuf* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern long InputAvailable(std.ec* p0);
+    internal static extern long InputAvailable(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetReadPointer(std.ec* p0);
+    internal static extern sbyte* GetReadPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetWritePointer(std.ec* p0);
+    internal static extern sbyte* GetWritePointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern int ConvertUnshift(std.dm* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+    internal static extern int ConvertUnshift(std.codecvt* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void InitStreamBuffer(std.ec* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+    internal static extern void InitStreamBuffer(std.streambuf* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void InitStreamBuffer(std.ec* p0);
+    internal static extern void InitStreamBuffer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.locale* GetLocale(std.ec* p0, std.locale* p1);
+    internal static extern std.locale* GetLocale(std.streambuf* p0, std.locale* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -478,7 +478,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* WriteValue(std.ea* p0, uint p1);
+    internal static extern std.ostream* WriteValue(std.ostream* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -711,27 +711,27 @@ internal unsafe partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* WriteValue(std.ea* p0, int p1);
+    internal static extern std.ostream* WriteValue(std.ostream* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte* GetLimitPointer(std.ec* p0);
+    internal static extern sbyte* GetLimitPointer(std.streambuf* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern void ClearState(std.ed* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern void ClearState(std.ios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern sbyte WidenChar(std.ed* p0, sbyte p1);
+    internal static extern sbyte WidenChar(std.ios* p0, sbyte p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* WriteChar(std.ea* p0, sbyte p1);
+    internal static extern std.ostream* WriteChar(std.ostream* p0, sbyte p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("syncer.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern std.ea* WriteValue(std.ea* p0, double p1);
+    internal static extern std.ostream* WriteValue(std.ostream* p0, double p1);
 
     /// <summary>
     /// FILETIME counts 100-nanosecond intervals in UTC, so one second is 10,000,000 units.
@@ -1166,7 +1166,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern google.protobuf.io.OstreamOutputStream* ConstructOstreamOutputStream(google.protobuf.io.OstreamOutputStream* p0, std.ea* p1, int p2);
+    internal static extern google.protobuf.io.OstreamOutputStream* ConstructOstreamOutputStream(google.protobuf.io.OstreamOutputStream* p0, std.ostream* p1, int p2);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

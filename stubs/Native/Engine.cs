@@ -395,17 +395,17 @@ namespace std {
   }
   public unsafe struct codecvt_base {
   }
-  public unsafe struct dm {
+  public unsafe struct codecvt {
   }
-  public unsafe struct dz {
+  public unsafe struct istream {
   }
-  public unsafe struct ea {
+  public unsafe struct ostream {
     public unsafe struct sentry {
     }
   }
-  public unsafe struct ec {
+  public unsafe struct streambuf {
   }
-  public unsafe struct ed {
+  public unsafe struct ios {
   }
   public unsafe struct ep {
   }

@@ -26,17 +26,17 @@ internal unsafe partial class Module1
     internal static unsafe proto.handlers.LoadData_Response* DefaultLoadDataResponse;
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void WriteCString(std.ea* p0, sbyte* p1);
+    internal static extern unsafe void WriteCString(std.ostream* p0, sbyte* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe sbyte* dlu(std.ec* p0);
+    internal static extern unsafe sbyte* dlu(std.streambuf* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe sbyte* dlv(std.ec* p0);
+    internal static extern unsafe sbyte* dlv(std.streambuf* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dlr(std.ec* p0, int p1);
+    internal static extern unsafe void dlr(std.streambuf* p0, int p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dnc(std.ec* p0);
+    internal static extern unsafe void dnc(std.streambuf* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dne(std.ec* p0);
+    internal static extern unsafe void dne(std.streambuf* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void blg(uint p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -48,7 +48,7 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe std.NativeBufferBase* AppendChars(std.NativeBufferBase* p0, sbyte* p1, uint p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe std.dm* btr(std.locale* p0);
+    internal static extern unsafe std.codecvt* btr(std.locale* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void btu(aen* p0, aec* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
