@@ -1196,7 +1196,7 @@ internal unsafe partial class Module1
     {
         // Returns true when the two iterators hold different slot addresses, so it works as the
         // loop-continue test against GetRepeatedEndElement.
-        return ((*(int*)f != *(int*)x) ? 1 : 0) != 0;
+        return *(int*)f != *(int*)x;
     }
 
     /// <summary>
@@ -1236,7 +1236,7 @@ internal unsafe partial class Module1
     internal static unsafe bool IsStringEmpty(std.NativeBufferBase* f)
     {
         // Checks only the length word at offset 16; capacity and content are not read.
-        return ((*(int*)((nint)f + 16) == 0) ? 1 : 0) != 0;
+        return *(int*)((nint)f + 16) == 0;
     }
 
     /// <summary>

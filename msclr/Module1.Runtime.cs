@@ -296,18 +296,9 @@ internal partial class Module1
             bkm();
         }
         sbyte* data = (sbyte*)buffer;
-        int heapFlag;
         // When the int at offset 20 is below 16, the bytes sit inline from the start of the
         // buffer. Otherwise the first field points to them.
-        if (16u > (uint)(*(int*)((nint)buffer + 20)))
-        {
-            heapFlag = 0;
-        }
-        else
-        {
-            heapFlag = 1;
-        }
-        if (heapFlag != 0)
+        if (16u <= (uint)(*(int*)((nint)buffer + 20)))
         {
             data = *(sbyte**)buffer;
         }

@@ -53,7 +53,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CharEquals(sbyte* _Left, sbyte* _Right)
     {
-        return (byte)(*_Left == *_Right ? 1u : 0u) != 0;
+        return *_Left == *_Right;
     }
     internal unsafe static sbyte MetaToChar(int* _Meta)
     {
@@ -70,7 +70,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool MetaEquals(int* _Left, int* _Right)
     {
-        return (byte)(*_Left == *_Right ? 1u : 0u) != 0;
+        return *_Left == *_Right;
     }
     /// <summary>
     /// Maps -1 to 0 and passes every other value through unchanged. For example, -1 gives 0 and 65
@@ -164,12 +164,12 @@ internal partial class Module1
 
         if (next != null && (nuint)next > (nuint)dlv((streambuf*)self))
         {
-            if ((byte)(-1 == _Meta ? 1u : 0u) != 0 || (byte)((sbyte)_Meta == *(next - 1) ? 1u : 0u) != 0 || (*(int*)((byte*)self + 60) & 2u) == 0u)
+            if (-1 == _Meta || (sbyte)_Meta == *(next - 1) || (*(int*)((byte*)self + 60) & 2u) == 0u)
             {
                 dlr((streambuf*)self, -1);
                 // The position has already been moved back one slot. The character is stored there
                 // only for a real character, never for -1.
-                if ((byte)(-1 == _Meta ? 1u : 0u) == 0)
+                if (-1 != _Meta)
                 {
                     *dlu((streambuf*)self) = (sbyte)_Meta;
                 }
@@ -213,35 +213,15 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsStringLong(ep* self)
     {
-        int  isLong;
-
         // Capacity is at offset 20 and length at offset 16. With capacity below 16 the characters
         // sit inline at the start of the object; from 16 on, the first word is a heap pointer.
-        if (16u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        return (byte)isLong != 0;
+        return 16u <= (uint)(*(int*)((byte*)self + 20));
     }
     internal unsafe static sbyte* GetStringData(ep* self)
     {
         sbyte*   data;
-        int  isLong;
-
         data = (sbyte*)self;
-        if (16u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (16u <= (uint)(*(int*)((byte*)self + 20)))
         {
             data = *(sbyte**)self;
         }
@@ -601,18 +581,8 @@ internal partial class Module1
     internal unsafe static sbyte* GetStringPointer(NativeBufferBase* self)
     {
         sbyte*  data;
-        int  isLong;
-
         data = (sbyte*)self;
-        if (16u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (16u <= (uint)(*(int*)((byte*)self + 20)))
         {
             data = *(sbyte**)self;
         }
@@ -629,18 +599,8 @@ internal partial class Module1
         if (self != _Right)
         {
             sbyte*  data;
-            int  isLong;
-
             data = (sbyte*)_Right;
-            if (16u > (uint)(*(int*)((byte*)_Right + 20)))
-            {
-                isLong = 0;
-            }
-            else
-            {
-                isLong = 1;
-            }
-            if ((byte)isLong != 0)
+            if (16u <= (uint)(*(int*)((byte*)_Right + 20)))
             {
                 data = *(sbyte**)_Right;
             }
@@ -660,18 +620,8 @@ internal partial class Module1
     internal unsafe static sbyte* GetStringPointerAlt(ep* self)
     {
         sbyte*  data;
-        int  isLong;
-
         data = (sbyte*)self;
-        if (16u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (16u <= (uint)(*(int*)((byte*)self + 20)))
         {
             data = *(sbyte**)self;
         }
@@ -1019,7 +969,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEquals(adu* self, adu* _Right)
     {
-        return (byte)((byte)(*(int*)self == *(int*)_Right ? 1u : 0u) == 0 ? 1u : 0u) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal unsafe static adl* GetIteratorNode(adu* self)
     {
@@ -1122,19 +1072,9 @@ internal partial class Module1
     internal unsafe static char* GetDhData(dh* self)
     {
         char*   data;
-        int  isLong;
-
         data = (char*)self;
         // Wide-character form of the same layout. The threshold is 8, counted in chars.
-        if (8u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (8u <= (uint)(*(int*)((byte*)self + 20)))
         {
             data = *(char**)self;
         }
@@ -1160,19 +1100,9 @@ internal partial class Module1
 
         sbyte*  data;
         int  length;
-        int  isLong;
-
         length = (int)(end - _Ptr);
         data = (sbyte*)self;
-        if (16u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (16u <= (uint)(*(int*)((byte*)self + 20)))
         {
             data = *(sbyte**)self;
         }
@@ -1181,18 +1111,8 @@ internal partial class Module1
     internal unsafe static sbyte* GetStringData(NativeBufferBase* self)
     {
         sbyte*  data;
-        int  isLong;
-
         data = (sbyte*)self;
-        if (16u > (uint)(*(int*)((byte*)self + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (16u <= (uint)(*(int*)((byte*)self + 20)))
         {
             data = *(sbyte**)self;
         }
@@ -1237,18 +1157,8 @@ internal partial class Module1
     internal unsafe static NativeBufferBase* AppendStringRef(NativeBufferBase* self, NativeBufferBase* _Right)
     {
         sbyte*  data;
-        int  isLong;
-
         data = (sbyte*)_Right;
-        if (16u > (uint)(*(int*)((byte*)_Right + 20)))
-        {
-            isLong = 0;
-        }
-        else
-        {
-            isLong = 1;
-        }
-        if ((byte)isLong != 0)
+        if (16u <= (uint)(*(int*)((byte*)_Right + 20)))
         {
             data = *(sbyte**)_Right;
         }
@@ -1316,7 +1226,7 @@ internal partial class Module1
 
         if (dlu((streambuf*)self) != null && (nuint)dlv((streambuf*)self) < (nuint)dlu((streambuf*)self))
         {
-            if ((byte)(-1 == _Meta ? 1u : 0u) != 0 || (byte)((byte)(*(sbyte*)((byte*)dlu((streambuf*)self) - 1)) == _Meta ? 1u : 0u) != 0)
+            if (-1 == _Meta || (byte)*(sbyte*)((byte*)dlu((streambuf*)self) - 1) == _Meta)
             {
                 dnc((streambuf*)self);
                 int  result;
@@ -1333,7 +1243,7 @@ internal partial class Module1
             }
         }
         file = (void*)(*(int*)((byte*)self + 76));
-        if (file != null && (byte)(-1 == _Meta ? 1u : 0u) == 0)
+        if (file != null && -1 != _Meta)
         {
             if (*(int*)((byte*)self + 56) == 0)
             {
@@ -1409,7 +1319,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IteratorEquals(adu* self, adu* _Right)
     {
-        return (byte)(*(int*)self == *(int*)_Right ? 1u : 0u) != 0;
+        return *(int*)self == *(int*)_Right;
     }
     internal unsafe static adu* InitIteratorFromNode(adu* self, aec* _Pnode, aed* _Plist)
     {
