@@ -37,11 +37,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe syncer.Session* GetPresenceSessionOrDefault(proto.bridge.FromJs_SendPresence* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 4));
+        uint field = (uint)(*(int*)((nint)f + 4));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -181,11 +181,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe syncer.Message_File* GetDownloadFileMessageOrDefault(proto.bridge.FromJs_DownloadFile* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 12));
+        uint field = (uint)(*(int*)((nint)f + 12));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -216,11 +216,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe proto.bridge.FromJs_LocalHistoryStateChange* GetFromJsLocalHistoryStateChangeOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 12));
+        uint field = (uint)(*(int*)((nint)f + 12));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -232,11 +232,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_OpenLink* GetFromJsOpenLinkOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 88));
+        uint field = (uint)(*(int*)((nint)f + 88));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -248,11 +248,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_SendTransientSections* GetFromJsSendTransientSectionsOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 144));
+        uint field = (uint)(*(int*)((nint)f + 144));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -264,11 +264,11 @@ internal unsafe partial class Module1
 
     internal static unsafe syncer.LoadData_Request* GetFromJsLoadDataRequestOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 152));
+        uint field = (uint)(*(int*)((nint)f + 152));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -280,11 +280,11 @@ internal unsafe partial class Module1
 
     internal static unsafe syncer.CallHandler_Request* GetFromJsCallHandlerRequestOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 160));
+        uint field = (uint)(*(int*)((nint)f + 160));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -296,11 +296,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_SetActiveDocumentEditor* GetFromJsSetActiveDocumentEditorOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 164));
+        uint field = (uint)(*(int*)((nint)f + 164));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -312,11 +312,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_SetForegroundObject* GetFromJsSetForegroundObjectOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 168));
+        uint field = (uint)(*(int*)((nint)f + 168));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -328,11 +328,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_SendPresence* GetFromJsSendPresenceOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 172));
+        uint field = (uint)(*(int*)((nint)f + 172));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -344,11 +344,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_SetOpenMoleObjectIds* GetFromJsSetOpenMoleObjectIdsOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 176));
+        uint field = (uint)(*(int*)((nint)f + 176));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -360,11 +360,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_ExportToFile* GetFromJsExportToFileOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 204));
+        uint field = (uint)(*(int*)((nint)f + 204));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -376,11 +376,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_ImportFile* GetFromJsImportFileOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 208));
+        uint field = (uint)(*(int*)((nint)f + 208));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -392,11 +392,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_OpenObjectInNewWindow* GetFromJsOpenObjectInNewWindowOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 212));
+        uint field = (uint)(*(int*)((nint)f + 212));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -408,11 +408,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_PrintDocument* GetFromJsPrintDocumentOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 220));
+        uint field = (uint)(*(int*)((nint)f + 220));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -424,11 +424,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_DownloadFile* GetFromJsDownloadFileOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 224));
+        uint field = (uint)(*(int*)((nint)f + 224));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -440,11 +440,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.bridge.FromJs_SwitchAccount* GetFromJsSwitchAccountOrDefault(proto.bridge.FromJs* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 232));
+        uint field = (uint)(*(int*)((nint)f + 232));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -1027,11 +1027,11 @@ internal unsafe partial class Module1
 
     internal static unsafe proto.api.SyncerResponse* GetImportFileResponseSyncerResponseOrDefault(proto.api.ImportFileResponse* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 12));
+        uint field = (uint)(*(int*)((nint)f + 12));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -1111,11 +1111,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe syncer.LoadData_Response* GetLoadDataResponseOrDefault(proto.handlers.LoadData_Response* f)
     {
-        uint num = (uint)(*(int*)((nint)f + 4));
+        uint field = (uint)(*(int*)((nint)f + 4));
         uint result;
-        if (num != 0)
+        if (field != 0)
         {
-            result = num;
+            result = field;
         }
         else
         {
@@ -1217,19 +1217,19 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe uint FindString(std.NativeBufferBase* f, std.NativeBufferBase* _Right, uint _Off)
     {
-        sbyte* ptr = (sbyte*)_Right;
+        sbyte* pattern = (sbyte*)_Right;
         if (16u <= (uint)(*(int*)((nint)_Right + 20)))
         {
-            ptr = (sbyte*)(*(int*)_Right);
+            pattern = (sbyte*)(*(int*)_Right);
         }
 
-        sbyte* ptr2 = (sbyte*)f;
+        sbyte* data = (sbyte*)f;
         if (16u <= (uint)(*(int*)((nint)f + 20)))
         {
-            ptr2 = (sbyte*)(*(int*)f);
+            data = (sbyte*)(*(int*)f);
         }
 
-        return FindInBuffer(ptr2, (uint)(*(int*)((nint)f + 16)), _Off, ptr, (uint)(*(int*)((nint)_Right + 16)));
+        return FindInBuffer(data, (uint)(*(int*)((nint)f + 16)), _Off, pattern, (uint)(*(int*)((nint)_Right + 16)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1255,8 +1255,8 @@ internal unsafe partial class Module1
             while (*ptr != 0);
         }
 
-        int num = (int)((nint)ptr - (nint)_Ptr);
-        return AssignChars(f, _Ptr, (uint)num);
+        int length = (int)(ptr - _Ptr);
+        return AssignChars(f, _Ptr, (uint)length);
     }
 
     /// <summary>

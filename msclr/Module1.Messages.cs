@@ -21,10 +21,10 @@ internal partial class Module1
         // gives 3.
         if (_Ptr[0] != 0)
         {
-            do end = (sbyte*)((byte*)end + 1);
+            do end++;
             while (end[0] != 0);
         }
-        int length = (int)((byte*)end - (byte*)_Ptr);
+        int length = (int)(end - _Ptr);
         return InsertChars(f, _Off, _Ptr, (uint)length);
     }
 
