@@ -154,24 +154,24 @@ internal partial class Module1
         DestroyIos((ios*)buffer);
     }
     /// <summary>
-    /// Put-back into the buffer. It needs a non-null position above the dlv limit. It succeeds for
-    /// -1, for a character equal to the previous one, or when bit 2 at offset 60 is clear, which
-    /// allows an overwrite. In every other case it returns -1.
+    /// Put-back into the buffer. It needs a non-null position above the GetBackPointer limit. It
+    /// succeeds for -1, for a character equal to the previous one, or when bit 2 at offset 60 is
+    /// clear, which allows an overwrite. In every other case it returns -1.
     /// </summary>
-    internal unsafe static int TryPutChar(dx* self, int _Meta)
+    internal unsafe static int StringBufferPutBack(stringbuf* self, int _Meta)
     {
-        sbyte*  next = dlu((streambuf*)self);
+        sbyte*  next = GetGetPointer((streambuf*)self);
 
-        if (next != null && (nuint)next > (nuint)dlv((streambuf*)self))
+        if (next != null && next > GetBackPointer((streambuf*)self))
         {
             if (-1 == _Meta || (sbyte)_Meta == *(next - 1) || (*(int*)((byte*)self + 60) & 2u) == 0u)
             {
-                dlr((streambuf*)self, -1);
+                BumpGetPointer((streambuf*)self, -1);
                 // The position has already been moved back one slot. The character is stored there
                 // only for a real character, never for -1.
                 if (-1 != _Meta)
                 {
-                    *dlu((streambuf*)self) = (sbyte)_Meta;
+                    *GetGetPointer((streambuf*)self) = (sbyte)_Meta;
                 }
                 int  result;
 
@@ -1168,13 +1168,13 @@ internal partial class Module1
     {
         return self;
     }
-    internal unsafe static void ImbueLocale(aea* self, locale* _Loc)
+    internal unsafe static void ImbueLocale(filebuf* self, locale* _Loc)
     {
         codecvt*  facet;
 
         facet = btr(_Loc);
-        // Offset 56 is zero whenever AlwaysNoConversion reports true for the facet. PutChar relies
-        // on that zero to push characters straight back with ungetc.
+        // Offset 56 is zero whenever AlwaysNoConversion reports true for the facet.
+        // FileBufferPutBack relies on that zero to push characters straight back with ungetc.
         if (AlwaysNoConversion((codecvt_base*)facet))
         {
             *(int*)((byte*)self + 56) = 0;
@@ -1182,10 +1182,10 @@ internal partial class Module1
         else
         {
             *(int*)((byte*)self + 56) = (int)facet;
-            dne((streambuf*)self);
+            InitStreamBuffer((streambuf*)self);
         }
     }
-    internal unsafe static streambuf* SetBuffer(aea* self, sbyte* _Buffer, long _Count)
+    internal unsafe static streambuf* SetBuffer(filebuf* self, sbyte* _Buffer, long _Count)
     {
         int  mode;
         uint   file;
@@ -1206,7 +1206,7 @@ internal partial class Module1
             // Passes the count truncated to 32 bits.
             if (setvbuf((_iobuf*)file, _Buffer, mode, (uint)_Count) == 0)
             {
-                bqn(self, *(_iobuf**)((byte*)self + 76), aea._Initfl._Openfl);
+                InitFileBuffer(self, *(_iobuf**)((byte*)self + 76), filebuf._Initfl._Openfl);
                 return (streambuf*)self;
             }
         }
@@ -1219,16 +1219,16 @@ internal partial class Module1
     /// uses ungetc when offset 56 is zero. Otherwise it stores the character in the one-byte slot
     /// at offset 60. If none of these apply, it returns -1.
     /// </summary>
-    internal unsafe static int PutChar(aea* self, int _Meta)
+    internal unsafe static int FileBufferPutBack(filebuf* self, int _Meta)
     {
         sbyte*   slot;
         void*   file;
 
-        if (dlu((streambuf*)self) != null && (nuint)dlv((streambuf*)self) < (nuint)dlu((streambuf*)self))
+        if (GetGetPointer((streambuf*)self) != null && GetBackPointer((streambuf*)self) < GetGetPointer((streambuf*)self))
         {
-            if (-1 == _Meta || (byte)*(sbyte*)((byte*)dlu((streambuf*)self) - 1) == _Meta)
+            if (-1 == _Meta || (byte)*(GetGetPointer((streambuf*)self) - 1) == _Meta)
             {
-                dnc((streambuf*)self);
+                DecrementGetPointer((streambuf*)self);
                 int  result;
 
                 if (_Meta == -1)
@@ -1268,17 +1268,17 @@ internal partial class Module1
             slot = (sbyte*)self + 60;
             // If the position already points at the one-byte slot, the slot is occupied and a
             // second character cannot be pushed back.
-            if (dlu((streambuf*)self) != (void*)slot)
+            if (GetGetPointer((streambuf*)self) != slot)
             {
                 *slot = (sbyte)_Meta;
-                bqj(self);
+                SetPutBackArea(self);
                 return _Meta;
             }
             return -1;
         }
         return -1;
     }
-    internal unsafe static void UnlockStream(aea* self)
+    internal unsafe static void UnlockStream(filebuf* self)
     {
         uint   file;
 
@@ -1288,7 +1288,7 @@ internal partial class Module1
             _unlock_file((_iobuf*)file);
         }
     }
-    internal unsafe static void LockStream(aea* self)
+    internal unsafe static void LockStream(filebuf* self)
     {
         uint   file;
 

@@ -80,7 +80,7 @@ public unsafe struct adv {
 }
 public unsafe struct adx {
 }
-public unsafe struct aea {
+public unsafe struct filebuf {
   public enum _Initfl { _Openfl }
 }
 public unsafe struct aeb {
@@ -108,7 +108,7 @@ public unsafe struct dd {
 }
 public unsafe struct dh {
 }
-public unsafe struct dx {
+public unsafe struct stringbuf {
 }
 public unsafe struct dy {
 }

@@ -28,15 +28,7 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void WriteCString(std.ostream* p0, sbyte* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe sbyte* dlu(std.streambuf* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe sbyte* dlv(std.streambuf* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dlr(std.streambuf* p0, int p1);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dnc(std.streambuf* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void dne(std.streambuf* p0);
+    internal static extern unsafe void DecrementGetPointer(std.streambuf* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void blg(uint p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -58,9 +50,9 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe int bsj(aee* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void bqn(aea* p0, global::_iobuf* p1, aea._Initfl p2);
+    internal static extern unsafe void InitFileBuffer(filebuf* p0, global::_iobuf* p1, filebuf._Initfl p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void bqj(aea* p0);
+    internal static extern unsafe void SetPutBackArea(filebuf* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void bpm(adx* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
