@@ -927,13 +927,13 @@ internal partial class Module1
         API*  created;
         bool  constructed = false;
 
-        // Same pattern as the device version: the 212-byte block is freed only when bmg throws.
+        // Same pattern as the device version: the 212-byte block is freed only when ConstructWindowsApi throws.
         block = (WindowsAPI*)@new(212u);
         try
         {
             if (block != null)
             {
-                created = (API*)bmg(block, *(int*)((byte*)self + 4), (NativeBufferBase*)((byte*)self + 8), (NativeBufferBase*)((byte*)self + 32), (NativeBufferBase*)((byte*)self + 56), (NativeBufferBase*)((byte*)self + 188));
+                created = (API*)ConstructWindowsApi(block, *(int*)((byte*)self + 4), (NativeBufferBase*)((byte*)self + 8), (NativeBufferBase*)((byte*)self + 32), (NativeBufferBase*)((byte*)self + 56), (NativeBufferBase*)((byte*)self + 188));
             }
             else
             {
@@ -957,7 +957,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool SendMessage(WindowsAPI* self, NativeBufferBase* path, NativeBufferBase* method, Message* message, [MarshalAs(UnmanagedType.U1)] bool flag, int* status)
     {
-        return bsv(self, path, method, message, flag, status);
+        return SendApiMessage(self, path, method, message, flag, status);
     }
     internal unsafe static void DisposeAdt(adt* self)
     {
@@ -1172,7 +1172,7 @@ internal partial class Module1
     {
         codecvt*  facet;
 
-        facet = btr(_Loc);
+        facet = UseCodecvtFacet(_Loc);
         // Offset 56 is zero whenever AlwaysNoConversion reports true for the facet.
         // FileBufferPutBack relies on that zero to push characters straight back with ungetc.
         if (AlwaysNoConversion((codecvt_base*)facet))

@@ -40,13 +40,13 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe std.NativeBufferBase* AppendChars(std.NativeBufferBase* p0, sbyte* p1, uint p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe std.codecvt* btr(std.locale* p0);
+    internal static extern unsafe std.codecvt* UseCodecvtFacet(std.locale* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void btu(aen* p0, aec* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe global::WindowsAPI* bmg(global::WindowsAPI* p0, int p1, std.NativeBufferBase* p2, std.NativeBufferBase* p3, std.NativeBufferBase* p4, std.NativeBufferBase* p5);
+    internal static extern unsafe global::WindowsAPI* ConstructWindowsApi(global::WindowsAPI* p0, int p1, std.NativeBufferBase* p2, std.NativeBufferBase* p3, std.NativeBufferBase* p4, std.NativeBufferBase* p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe bool bsv(global::WindowsAPI* p0, std.NativeBufferBase* p1, std.NativeBufferBase* p2, global::Message* p3, bool p4, int* p5);
+    internal static extern unsafe bool SendApiMessage(global::WindowsAPI* p0, std.NativeBufferBase* p1, std.NativeBufferBase* p2, global::Message* p3, bool p4, int* p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe int bsj(aee* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
